@@ -123,13 +123,13 @@ public class MapManagerR
 		
 		maps.Add(map);
 		
-		// The fifth map shares the second map's spawn flags and is neither given a spawn count nor
-		// unlocked here.
+		// The fifth map shares the second map's spawn flags and is not unlocked here.
 		map=new MapR();
 		map.setName("map5");
 		map.setIndex(4);
 		map.setPrice(22000);
 		map.setSpriteName("map3t");
+		map.playerPosCount=8;
 		map.posPlayerAtUp=posPlayerAtUpMap2;
 		map.initMap();
 		

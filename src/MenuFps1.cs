@@ -59,6 +59,7 @@ public class MenuFps1 : MonoBehaviour {
             case "ShareBtn":
                  break;
             case "RateBtn":
+                 PlayRateFps1.playRateScript.ShowPlayRate();
                  break;
 
            
@@ -68,6 +69,7 @@ public class MenuFps1 : MonoBehaviour {
 
     public void DelayOpenExitDialog()
     {
+        ExitFps1.exitScript.ShowExit();
     }
     public void ShowMenu()
     {

@@ -16,13 +16,10 @@ public class PlayRateFps1 : MonoBehaviour {
 
     public void ShowPlayRate()
     {
-        // The RATE state and panel are entered and reverted in the same call, so the panel never
-        // stays visible.
+        // Remembers the current state so Close can restore it.
         preState = GameR.gameState;
         GameR.gameState = GameState.RATE;
         playRateFps1.SetActive(true);
-        GameR.SetGameState(preState);
-        playRateFps1.SetActive(false);
     }
 
     public void PlayRateBtnResponse()
@@ -37,6 +34,7 @@ public class PlayRateFps1 : MonoBehaviour {
                 playRateFps1.SetActive(false);
                 break;
             case "Rate":
+                GameManager.RateGame();
                 break;
         }
     }

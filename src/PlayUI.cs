@@ -601,10 +601,10 @@ public class PlayUI    : MonoBehaviour {
 
     public void ShowWp()
     {
-        // Stops every coroutine on this component, including a pending HideWpFromSniper and
-        // ShowTime, so closing the scope can never be undone by a delayed re-scope. Anything that
-        // needs the countdown must call StartShowTime again afterwards.
+        // Stops every coroutine on this component, including a pending HideWpFromSniper, so closing
+        // the scope can never be undone by a delayed re-scope; the ShowTime countdown is started again.
         StopAllCoroutines();
+        if(GameR.gameState==GameState.GAMEPLAY) StartShowTime();
 
         cameraFovS.gameObject.SetActive(false);
         bSight = false;

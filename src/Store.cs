@@ -387,7 +387,7 @@ public class Store : MonoBehaviour
             int n = Shop.Buy(1, wp.price);
             if (n > 0)
             {
-                wp.setActive(true);
+                wp.setActive(true, false);
                 // A newly bought weapon is equipped at once.
                 GameR.weaponManager.EquipeGun(curSWp);
                 ShowWeapon(true);
@@ -414,7 +414,7 @@ public class Store : MonoBehaviour
                 if (n > 0)
                 {
                     // Adds the count Shop.Buy reports, which may differ from the 5 requested.
-                    wp.setClips(wp.clips + n);
+                    wp.setClips(wp.clips + n, false);
                     GameR.gameSoundRes.PlayBuyBullet();
                     ShowWeapon(true);
                 }
@@ -438,11 +438,11 @@ public class Store : MonoBehaviour
 
     public void ShopBtnResponse()
     {
-        if ("CoinsButton".Equals(BtnClick.btnName))
+        if ("CoinsButton".Equals(BtnClick.btnname))
         {
             AdsManager.ShowRewardAds(RewardCoins);
         }
-        else if ("WatchAdButton".Equals(BtnClick.btnName))
+        else if ("WatchAdButton".Equals(BtnClick.btnname))
         {
             AdsManager.ShowRewardAds(RewardCoins);
         }

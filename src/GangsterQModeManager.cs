@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Competitive and knife modes: eCount gangsters (set in the Fps1 store), all to be killed, no time
+/// limit. The AI setting (0..100) is the level the gangsters are made at: 1 at 0, 11 at 100.
+/// </summary>
+public class GangsterQModeManager:MonoBehaviour
+{
+	public static GangsterQModeManager gangsterQModeManager;
+	public static int ai=50;
+	public static int eCount=5;
+	public static int gangstersCount=0;
+	public static int killedCount=0;
+	
+	void Awake()
+	{
+		gangsterQModeManager=this;
+	}
+	
+	public void CreateQGangsters()
+	{
+		GangsterManagerS.curSelectLevel=1+ai/10;
+		gangstersCount=eCount;
+		killedCount=0;
+		GangsterManagerS.gangsterManagerScript.ResetRound(gangstersCount);
+		GangsterManagerS.gangsterManagerScript.makeGangstersWaveDefaultMode();
+	}
+	
+	/// <summary>
+	/// The gangsters count their kills in GangsterManagerS; the HUD reads them from here.
+	/// </summary>
+	void Update()
+	{
+		killedCount=GangsterManagerS.gCountKilled_DefaultMode;
+	}
+}

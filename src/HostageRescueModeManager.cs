@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// Hostage mode (Fps1 store): the level's gangsters come in waves and must all be killed within the
+/// time limit; the level also names the hostages to rescue, counted in hasRescueHostageCount.
+/// </summary>
+public class HostageRescueModeManager:MonoBehaviour
+{
+	public static HostageRescueModeManager hostageRescueModeManager;
+	/// <summary>
+	/// 1-based level, picked in the Fps1 store.
+	/// </summary>
+	public static int curSelectLevel=1;
+	public static int gangstersCount=0;
+	public static int killedCount=0;
+	public static int needRescueHostageCount=0;
+	public static int hasRescueHostageCount=0;
+	public static float playTime=0;
+	public static float timeLimit=0;
+	
+	void Awake()
+	{
+		hostageRescueModeManager=this;
+	}
+	
+	/// <summary>
+	/// The gangsters scale with GangsterManagerS.curSelectLevel and use its point group, so it takes
+	/// this mode's level. The time is 15 s per gangster plus 60 s.
+	/// </summary>
+	public void CreateQGangsters()
+	{
+		GangsterManagerS.curSelectLevel=curSelectLevel;
+		gangstersCount=NumericalHostageRescueModeManager.getGangstersCount(curSelectLevel);
+		needRescueHostageCount=NumericalHostageRescueModeManager.getNeedRescueHostageCount(curSelectLevel);
+		hasRescueHostageCount=0;
+		killedCount=0;
+		timeLimit=60+15*gangstersCount;
+		playTime=Time.time;
+		GangsterManagerS.gangsterManagerScript.ResetRound(gangstersCount);
+		GangsterManagerS.gangsterManagerScript.makeGangstersWaveDefaultMode();
+		PlayUI.playUIScript.StartShowTime();
+	}
+	
+	/// <summary>
+	/// The gangsters count their kills in GangsterManagerS; the HUD reads them from here.
+	/// </summary>
+	void Update()
+	{
+		killedCount=GangsterManagerS.gCountKilled_DefaultMode;
+	}
+}

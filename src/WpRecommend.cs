@@ -1,0 +1,97 @@
+using UnityEngine;
+
+/// <summary>
+/// Weapon offer: shows one locked weapon with its price; Buy unlocks and equips it, Close hides
+/// the panel (in a map scene it also returns to the HUD the offer was opened from).
+/// </summary>
+public class WpRecommend : MonoBehaviour
+{
+	public static WpRecommend wpRecommendScript;
+	public GameObject wpRecommendObj;
+	public UILabel wpName;
+	public UILabel wpPrice;
+	public UISprite wpSprite;
+	int curGun=-1;
+	
+	void Awake()
+	{
+		wpRecommendScript=this;
+	}
+	
+	/// <summary>
+	/// GUNS.NULL lets the panel pick a random locked weapon; with none left it stays closed.
+	/// </summary>
+	public void Show(bool bShow,GUNS gun)
+	{
+		if(bShow)
+		{
+			curGun=(gun==GUNS.NULL)?ShowRandowGun():(int)gun;
+			if(curGun==-1)
+			{
+				Debug.Log("No weapon to recommend");
+				return;
+			}
+			WeaponR wp=GameR.weaponManager.GetWeapon(curGun);
+			wpName.text=wp.name;
+			wpPrice.text=string.Empty+wp.price;
+			wpSprite.spriteName=wp.spriteName;
+			wpRecommendObj.SetActive(true);
+		}
+		else
+		{
+			wpRecommendObj.SetActive(false);
+			if(Application.loadedLevel!=0)
+			{
+				PlayUI.playUIScript.ShowPlay(true);
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Index of a random weapon not yet owned (the grenade excluded), or -1 when all are owned.
+	/// </summary>
+	public int ShowRandowGun()
+	{
+		System.Collections.Generic.List<int> locked=new System.Collections.Generic.List<int>();
+		foreach(int i in WeaponManagerR.wpAll)
+		{
+			if(i!=(int)GUNS.G_POWER&&!GameR.weaponManager.GetWeapon(i).active)
+			{
+				locked.Add(i);
+			}
+		}
+		if(locked.Count==0)
+		{
+			return -1;
+		}
+		return locked[Random.Range(0,locked.Count)];
+	}
+	
+	public void WpRecommendBtnResponse()
+	{
+		string btn=BtnClick.btnname;
+		if(btn=="Buy"&&curGun!=-1)
+		{
+			WeaponR wp=GameR.weaponManager.GetWeapon(curGun);
+			if(Shop.Buy(1,wp.price)>0)
+			{
+				wp.setActive(true,false);
+				ShowMessage.msg.showMsg(GameStringR.unlockSuccessGunAndEquiped.Replace("$",wp.name));
+				if(Application.loadedLevel==0)
+				{
+					GameR.weaponManager.EquipeGun(curGun);
+					Store.storeScript.UpdateStore();
+				}
+				else
+				{
+					PlayUI.playUIScript.SwitchWp((GUNS)curGun);
+				}
+				Show(false,GUNS.NULL);
+			}
+		}
+		else if(btn=="Close")
+		{
+			Show(false,GUNS.NULL);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for garvolix.GameStateLc, the SDK's list of game screens GameManager reports.
+namespace garvolix
+{
+	public enum GameStateLc
+	{
+		MENU,
+		GAMEPLAY,
+		PAUSE,
+		GAMEOVER,
+		EXIT,
+		MORE,
+	}
+}

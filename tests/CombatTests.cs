@@ -1,0 +1,138 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The gangsters' fight in a map scene round (issue 6).
+/// </summary>
+public class CombatTests
+{
+	static GameObject[] Alive()
+	{
+		return GameObject.FindGameObjectsWithTag("Gangsters");
+	}
+
+	static GangsterStateS State(GameObject g)
+	{
+		GangsterS s = g.GetComponent<GangsterS>();
+		return s != null ? s.gState : g.GetComponent<GangsterNew>().gState;
+	}
+
+	[Fact]
+	public void HitsKillAWaveAndTheLastKillOfTheQuotaWins()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		int coins = PlayerRManager.player.coins;
+		// Level 1 asks for 4 kills: a wave of 3, then 1. The sniper rifle kills with one hit.
+		for (int i = 0; i < 3; i++) Sim.Exec("hit 1");
+		Assert.Equal(3, GangsterManagerS.gCountKilled_DefaultMode);
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("GangstersDeath").Length);
+		Assert.Equal(coins + 3 * NumericalZombieModeManager.rewardCoins(1), PlayerRManager.player.coins);
+		Assert.Single(Alive());
+
+		string last = Sim.Exec("hit 1 head");
+		Assert.Contains("QDT headshot", last);
+		Assert.Equal(1, GangsterManagerS.headshots);
+		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
+		Assert.Equal(GameStringR.fWin, OverUI.overUIScript.result.text);
+		Assert.Equal(2, GameR.modeManager.getSniperModeLevel(0));
+	}
+
+	[Fact]
+	public void AHeadHitTakesTwiceTheBodyDamage()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		// The pistol, gun 4 (attack 20); level 1 gangsters take full damage.
+		PlayerRManager.player.setCurSelectedGun(4);
+		Sim.Exec("hit 1");
+		Assert.Equal(0.8f, QDT.qdt.enemyBlood.value, 3);
+		Sim.Exec("hit 1 head");
+		Assert.Equal(0.4f, QDT.qdt.enemyBlood.value, 3);
+	}
+
+	[Fact]
+	public void OnlyOneGangsterTakesTheFightingSlotAndItsDeathFreesIt()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		GameObject[] gs = Alive();
+		GangsterS.crossFireState = CrossFireState.CrossFire;
+		Sim.Exec("wait 0.2");
+		Assert.Single(gs.Where(g => State(g) == GangsterStateS.Fighting));
+		Assert.Equal(2, gs.Count(g => State(g) == GangsterStateS.Hide));
+
+		// The others reach cover, turn and wait ready; the freed slot makes one of them fight.
+		GameObject fighter = gs.First(g => State(g) == GangsterStateS.Fighting);
+		fighter.SendMessage("ApplyDamage", false);
+		Sim.Exec("wait 8");
+		GameObject[] others = gs.Where(g => g != fighter).ToArray();
+		Assert.Single(others.Where(g => State(g) == GangsterStateS.Fighting || State(g) == GangsterStateS.Reload));
+		Assert.Single(others.Where(g => State(g) == GangsterStateS.ReadyFight));
+	}
+
+	[Theory]
+	[InlineData(1, FIGHTING.Stand_ShootFront_AK47)]
+	[InlineData(2, FIGHTING.Stand_ShootFront_AK47)]
+	[InlineData(1, FIGHTING.RUN_AK47)]
+	public void AnEmptyClipReloadsAndTheReloadClipsEndBringsTheFightBack(int level, FIGHTING pose)
+	{
+		// Level 1 has GangsterS gangsters, level 2 GangsterNew. A running pose has no reload clip.
+		RoundTests.StartMap(GameMode.SniperMode, 1, level);
+		GameObject g = Alive()[0];
+		MonoBehaviour ai = Ai(g);
+		GangsterS.crossFireState = CrossFireState.CrossFire;
+		GangsterNew.crossFireState = CrossFireState.CrossFire;
+		Wire.Set(ai, "gState", GangsterStateS.Fighting);
+		Wire.Set(ai, "gFighting", pose);
+		Wire.Set(ai, "bulletsPerClip", 1f);
+		string log = Sim.Exec("wait 3");
+		Assert.Contains(g.name + " reloading", log);
+		Assert.Equal(GangsterStateS.Reload, State(g));
+		log = Sim.Exec("wait 2.5");
+		Assert.Contains(g.name + " reload complete", log);
+		Assert.NotEqual(GangsterStateS.Reload, State(g));
+		Assert.True((float)Wire.Get(ai, "bulletsPerClip") > 10);
+	}
+
+	[Fact]
+	public void EnemyShotsLowerTheBloodAndItsEndLosesTheRound()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		PlayerRManager.player.setCurSelectedGun(4);
+		Sim.Exec("hit 1");
+		Sim.Exec("wait 10");
+		Assert.True(PlayerRManager.player.blood < 100);
+		Assert.Equal(PlayerRManager.player.blood / 100f, PlayUI.playUIScript.bloodSlider.value, 3);
+
+		GameObject.FindGameObjectWithTag("Player").SendMessage("ApplyDamage", 500f);
+		Assert.Equal(0, PlayerRManager.player.blood);
+		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
+	}
+
+	[Fact]
+	public void HigherLevelsMakeTougherGangstersWithinTheirCaps()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		foreach (GameObject g in Alive())
+		{
+			Assert.Equal(1f, (float)Wire.Get(Ai(g), "defense"));
+			Assert.InRange((float)Wire.Get(Ai(g), "attackforce"), 2.5f, 2.7f);
+		}
+
+		RoundTests.StartMap(GameMode.SniperMode);
+		GangsterManagerS.curSelectLevel = 300;
+		GangsterManagerS.gangsterManagerScript.SpawnGangsters(4);
+		Sim.Exec("wait 0.1");
+		foreach (GameObject g in Alive().Skip(3))
+		{
+			Assert.InRange((float)Wire.Get(Ai(g), "defense"), 0.2f, 1.1f);
+			Assert.InRange((float)Wire.Get(Ai(g), "attackforce"), 5f, 45f);
+			Assert.InRange((float)Wire.Get(Ai(g), "hitPlayRandom"), 0.45f, 0.8f);
+		}
+	}
+
+	static MonoBehaviour Ai(GameObject g)
+	{
+		GangsterS s = g.GetComponent<GangsterS>();
+		return s != null ? s : g.GetComponent<GangsterNew>();
+	}
+}
