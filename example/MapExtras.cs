@@ -84,6 +84,7 @@ public static class MapExtras
 		light.transform.position = new Vector3(5, 4, 5);
 		light.AddComponent<Light>();
 		light.AddComponent<WFX_LightFlicker>().time = 0.1f;
+		light.AddComponent<LightWatch>();
 
 		var bb = new GameObject("BBFull");
 		bb.transform.position = new Vector3(-5, 3, 10);
@@ -91,10 +92,13 @@ public static class MapExtras
 
 		var pm = new GameObject("WFX_ParticleMesh");
 		pm.transform.position = new Vector3(0, 2, 12);
+		pm.transform.rotation = Quaternion.Euler(0, 45, 0);
 		// The renderer's mesh is set before the billboard's Awake copies it.
-		pm.AddComponent<ParticleSystemRenderer>().mesh = Quad();
+		pm.AddComponent<ParticleSystemRenderer>().mesh = quad = Quad();
 		pm.AddComponent<WFX_ParticleMeshBillboard>();
 	}
+
+	static Mesh quad;
 
 	/// <summary>The shared mesh asset: a unit quad facing -z.</summary>
 	public static Mesh Quad()
@@ -116,6 +120,8 @@ public static class MapExtras
 		Clips(res);
 		if (games.GetComponent<GameSoundManager>() == null)
 			games.AddComponent<GameSoundManager>();
+		if (games.GetComponent<SoundLog>() == null)
+			games.AddComponent<SoundLog>();
 		if (!play)
 			return;
 		if (games.GetComponent<GameSoundManagerPlay>() == null)
@@ -126,6 +132,83 @@ public static class MapExtras
 		if (resPlay == null)
 			resPlay = games.AddComponent<GameSoundResPlayR>();
 		Clips(resPlay);
+		if (resPlay.GetComponent<SoundLog>() == null)
+			resPlay.gameObject.AddComponent<SoundLog>();
+	}
+
+	/// <summary>
+	/// Example-side listener: logs "sound: clip" when one of its object's sources starts a clip (and
+	/// "sound: stop clip" when a looping one stops), since nothing is heard here.
+	/// </summary>
+	public class SoundLog : MonoBehaviour
+	{
+		readonly Dictionary<AudioSource, AudioClip> playing = new Dictionary<AudioSource, AudioClip>();
+		readonly Dictionary<AudioSource, double> starts = new Dictionary<AudioSource, double>();
+		// The stand-in's private start stamp shows a restart of the clip already playing.
+		static readonly FieldInfo start = typeof(AudioSource).GetField("startTime", All);
+
+		void Update()
+		{
+			foreach (var s in GetComponentsInChildren<AudioSource>())
+			{
+				playing.TryGetValue(s, out var was);
+				starts.TryGetValue(s, out var t);
+				double st = start == null ? 0 : System.Convert.ToDouble(start.GetValue(s));
+				if (s.isPlaying && (was != s.clip || st != t))
+					Debug.Log("sound: " + s.clip.name + (s.loop ? " (loop)" : ""));
+				else if (!s.isPlaying && was != null && s.loop)
+					Debug.Log("sound: stop " + was.name);
+				playing[s] = s.isPlaying ? s.clip : null;
+				starts[s] = st;
+			}
+		}
+	}
+
+	/// <summary>Example-side: counts the flickering light's toggles for the effects line.</summary>
+	public class LightWatch : MonoBehaviour
+	{
+		public int toggles;
+		public float interval;
+		float at;
+		bool was = true;
+
+		void Update()
+		{
+			bool on = GetComponent<Light>().enabled;
+			if (on == was)
+				return;
+			toggles++;
+			interval = Time.time - at;
+			at = Time.time;
+			was = on;
+		}
+	}
+
+	/// <summary>The effects' state: the light's toggles, the billboard's aim and roll, the particle mesh.</summary>
+	static string EffectsState()
+	{
+		var parts = new List<string>();
+		var w = Object.FindObjectOfType<LightWatch>();
+		if (w != null)
+			parts.Add(string.Format(Inv, "light {0}, {1} toggles, every {2:0.00} s", w.GetComponent<Light>().enabled ? "on" : "off", w.toggles, w.interval));
+		var bb = Object.FindObjectOfType<BBFull>();
+		if (bb != null && bb._Camera != null)
+		{
+			Vector3 f = bb.transform.forward, d = bb._Camera.transform.position - bb.transform.position;
+			float cos = (f.x * d.x + f.y * d.y + f.z * d.z) / (f.magnitude * d.magnitude);
+			parts.Add(string.Format(Inv, "BBFull faces {0} (off by {1:0.0} deg), roll {2:0} deg", bb._Camera.name,
+				System.Math.Acos(System.Math.Min(1, cos)) * 180 / System.Math.PI, bb._Rot));
+		}
+		var pm = Object.FindObjectOfType<WFX_ParticleMeshBillboard>();
+		if (pm != null && quad != null)
+			parts.Add("particle mesh copy v0 " + pm.GetComponent<ParticleSystemRenderer>().mesh.vertices[0] + ", shared v0 " + quad.vertices[0]);
+		var tracers = Object.FindObjectsOfType(typeof(Move));
+		if (tracers.Length > 0)
+		{
+			var last = (Move)tracers[tracers.Length - 1];
+			parts.Add(string.Format("{0} tracers, last at {1} heading {2}", tracers.Length, last.transform.position, last.transform.forward));
+		}
+		return parts.Count == 0 ? "" : "effects: " + string.Join(" | ", parts);
 	}
 
 	static void Clips(object comp)
@@ -133,7 +216,7 @@ public static class MapExtras
 		foreach (var f in comp.GetType().GetFields(All))
 		{
 			if (f.FieldType == typeof(AudioClip) && (AudioClip)f.GetValue(comp) == null)
-				f.SetValue(comp, Clip(f.Name, f.Name == "menuSound" ? 30 : 1));
+				f.SetValue(comp, Clip(f.Name, f.Name == "menuSound" ? 30 : 0.3f));
 			else if (f.FieldType == typeof(AudioClip[]) && (f.GetValue(comp) as AudioClip[] ?? new AudioClip[0]).Length == 0)
 				f.SetValue(comp, new[] { Clip(f.Name + "_0", 6), Clip(f.Name + "_1", 8), Clip(f.Name + "_2", 5) });
 		}
@@ -146,7 +229,8 @@ public static class MapExtras
 
 	static readonly Dictionary<CarController, int> carNumbers = new Dictionary<CarController, int>();
 	static int carsSeen;
-	static string carsScene;
+	static RoadController carsRoad;
+	static readonly System.Globalization.CultureInfo Inv = System.Globalization.CultureInfo.InvariantCulture;
 
 	/// <summary>
 	/// One line per car: its number (in order first seen), name, road, position and what holds it
@@ -154,9 +238,11 @@ public static class MapExtras
 	/// </summary>
 	public static string CarsState()
 	{
-		if (carsScene != Host.sceneName)
+		// A new crossing (scene load) starts the numbering again.
+		var rc = Object.FindObjectOfType<RoadController>();
+		if (!ReferenceEquals(rc, carsRoad))
 		{
-			carsScene = Host.sceneName;
+			carsRoad = rc;
 			carNumbers.Clear();
 			carsSeen = 0;
 		}
@@ -171,7 +257,7 @@ public static class MapExtras
 			var p = car.transform.position;
 			var carPause = (bool)typeof(CarController).GetField("CheckCarPause", All).GetValue(car);
 			var road = car.transform.parent != null ? car.transform.parent.name.Replace("SpawnPool", "") : "?";
-			sb.AppendLine(string.Format("car {0} {1} road {2} at ({3:0.0}, {4:0.0}) speed {5:0.0} {6}", n, car.name, road,
+			sb.AppendLine(string.Format(Inv, "car {0} {1} road {2} at ({3:0.0}, {4:0.0}) speed {5:0.0} {6}", n, car.name, road,
 				p.x, p.z, car.moveSpeed, car.CheckRoadPause ? "paused: red" : carPause ? "paused: car ahead" : "driving"));
 		}
 		int gone = 0;
@@ -181,9 +267,9 @@ public static class MapExtras
 				carNumbers.Remove(k);
 				gone++;
 			}
-		var rc = Object.FindObjectOfType<RoadController>();
 		string lights = rc == null ? "" : " green " + rc.CanMoveRoadEnum;
-		sb.Append(string.Format("cars: {0} now, {1} spawned so far, {2} gone since last state{3}", alive.Count, carsSeen, gone, lights));
+		sb.AppendLine(string.Format(Inv, "cars: {0} now, {1} spawned so far, {2} gone since last state{3}", alive.Count, carsSeen, gone, lights));
+		sb.Append(EffectsState());
 		return sb.ToString();
 	}
 }

@@ -275,12 +275,6 @@ public static class MapScene
 		Wire.Label(gift.giftPanel, "Label", "New player gift");
 		Wire.Btn(gift.giftPanel, "Close", gift, "NewPGiftBtnResponse");
 
-		WpRecommend wr = Wire.Add<WpRecommend>(ui, "WpRecommend");
-		wr.wpRecommendObj = Wire.Hide(Wire.Child(wr.gameObject, "WpRecommendObj"));
-		wr.wpName = Wire.Label(wr.wpRecommendObj, "Name");
-		wr.wpPrice = Wire.Label(wr.wpRecommendObj, "Price");
-		wr.wpSprite = Wire.Sprite(wr.wpRecommendObj, "Sprite");
-		Wire.Btn(wr.wpRecommendObj, "Buy", wr, "WpRecommendBtnResponse");
-		Wire.Btn(wr.wpRecommendObj, "Close", wr, "WpRecommendBtnResponse");
+		MenuScene.WpRecommendPanel(ui);
 	}
 }

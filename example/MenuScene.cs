@@ -48,6 +48,12 @@ public static class MenuScene
 		exit.exitObj = Wire.Hide(Wire.Child(exit.gameObject, "ExitObj"));
 		Wire.Label(exit.exitObj, "Label", "Exit the game?");
 
+		WpRecommendPanel(ui);
+	}
+
+	/// <summary>The weapon offer, in scene 0 and in the map scenes.</summary>
+	public static void WpRecommendPanel(GameObject ui)
+	{
 		WpRecommend wr = Wire.Add<WpRecommend>(ui, "WpRecommend");
 		wr.wpRecommendObj = Wire.Hide(Wire.Child(wr.gameObject, "WpRecommendObj"));
 		wr.wpName = Wire.Label(wr.wpRecommendObj, "Name");
@@ -129,7 +135,7 @@ public static class MenuScene
 	}
 }
 
-/// <summary>The objects both scene-0 variants hold: GameR, the "Games" sound object, the ads glue.</summary>
+/// <summary>The objects both scene-0 variants hold: GameR, the "Games" sound object, the ads glue and its test buttons.</summary>
 public static class Common
 {
 	public static void Build()
@@ -142,5 +148,8 @@ public static class Common
 		games.AddComponent<GameSoundManager>();
 		MapExtras.Sounds(games, false);
 		Wire.Obj("Ads").AddComponent<Ads>();
+		AdsTest at = Wire.Obj("AdsTest").AddComponent<AdsTest>();
+		Wire.Button(at.gameObject, "FullAds", at, "FullAdsBtn");
+		Wire.Button(at.gameObject, "RewardAds", at, "RewardAdsBtn");
 	}
 }
