@@ -276,5 +276,6 @@ public static class Sim
 			string cars = MapExtras.CarsState();
 			if (!string.IsNullOrEmpty(cars)) outp(cars.TrimEnd());
 		}
+		if (ui == "inventory") outp(InventoryScene.State());
 	}
 }

@@ -207,7 +207,6 @@ namespace UnityEngine
 	{
 		internal const int Seed=12345;
 		internal static System.Random rng=new System.Random(Seed);
-		public static void InitState(int seed) { rng=new System.Random(seed); }
 		/// <summary>min inclusive, max exclusive (min when max &lt;= min).</summary>
 		public static int Range(int min, int max) { return max<=min ? min : rng.Next(min,max); }
 		/// <summary>min and max inclusive.</summary>
