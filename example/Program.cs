@@ -102,7 +102,8 @@ public static class Sim
 				return;
 			case "press":
 			case "release":
-				FireBtnClick.bPressedFireBtn = w[0] == "press";
+				// NGUI sends OnPress to the pressed button's object.
+				Comp("FireBtnClick").SendMessage("OnPress", w[0] == "press");
 				Host.Frame();
 				return;
 			case "wait":

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Bomb mode (Fps1 store): the level's gangsters come in waves and must all be killed within the
-/// time limit; the level also names the bombs to defuse, counted in hasBreakedBombCount.
+/// time limit. The level also sets the bombs to defuse, which the HUD shows beside
+/// hasBreakedBombCount; nothing in the map scenes defuses one, so that stays 0.
 /// </summary>
 public class BreakBombModeManager:MonoBehaviour
 {

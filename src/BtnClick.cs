@@ -34,9 +34,6 @@ public class BtnClick:MonoBehaviour
 		target.SendMessage(functionName);
 	}
 	
-	/// <summary>
-	/// A clock that went back (a new run) starts the wait again.
-	/// </summary>
 	private static void CheckEnableClick()
 	{
 		if(enableClick)
@@ -44,7 +41,7 @@ public class BtnClick:MonoBehaviour
 			disabledAt=-1;
 			return;
 		}
-		if(disabledAt<0||Time.time<disabledAt)
+		if(disabledAt<0)
 		{
 			disabledAt=Time.time;
 		}

@@ -8,12 +8,6 @@ public class FireBtnClick:MonoBehaviour
 {
 	public static bool bPressedFireBtn=false;
 	
-	void Awake()
-	{
-		// Static, so a press left over from the last round must not carry into this one.
-		bPressedFireBtn=false;
-	}
-	
 	/// <summary>
 	/// NGUI sends OnPress(true) when the button goes down and OnPress(false) when it is released.
 	/// </summary>

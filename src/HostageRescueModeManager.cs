@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Hostage mode (Fps1 store): the level's gangsters come in waves and must all be killed within the
-/// time limit; the level also names the hostages to rescue, counted in hasRescueHostageCount.
+/// time limit. The level also sets the hostages to rescue, which the HUD shows beside
+/// hasRescueHostageCount; nothing in the map scenes rescues one, so that stays 0.
 /// </summary>
 public class HostageRescueModeManager:MonoBehaviour
 {

@@ -8,7 +8,7 @@ public static class NumericalBreakBombModeManager
 	/// </summary>
 	public static int getNeedBreakBombCount(int level)
 	{
-		return 1+(Level(level)-1)/3;
+		return 1+(level-1)/3;
 	}
 	
 	/// <summary>
@@ -16,11 +16,6 @@ public static class NumericalBreakBombModeManager
 	/// </summary>
 	public static int getGangstersCount(int level)
 	{
-		return 4+2*Level(level);
-	}
-	
-	private static int Level(int level)
-	{
-		return level<1?1:level;
+		return 4+2*level;
 	}
 }

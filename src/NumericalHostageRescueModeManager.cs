@@ -8,7 +8,7 @@ public static class NumericalHostageRescueModeManager
 	/// </summary>
 	public static int getNeedRescueHostageCount(int level)
 	{
-		return 1+(Level(level)-1)/4;
+		return 1+(level-1)/4;
 	}
 	
 	/// <summary>
@@ -16,11 +16,6 @@ public static class NumericalHostageRescueModeManager
 	/// </summary>
 	public static int getGangstersCount(int level)
 	{
-		return 5+2*Level(level);
-	}
-	
-	private static int Level(int level)
-	{
-		return level<1?1:level;
+		return 5+2*level;
 	}
 }

@@ -32,7 +32,7 @@ public static class NumericalZombieModeManager
 	/// </summary>
 	public static int getEnemyCountUnBoss(int level)
 	{
-		return 5+2*Level(level);
+		return 5+2*level;
 	}
 	
 	/// <summary>
@@ -40,7 +40,7 @@ public static class NumericalZombieModeManager
 	/// </summary>
 	public static int getEnemyCountMediumBoss(int level)
 	{
-		return Level(level)/3;
+		return level/3;
 	}
 	
 	/// <summary>
@@ -48,11 +48,6 @@ public static class NumericalZombieModeManager
 	/// </summary>
 	public static int getEnemyCountBoss(int level)
 	{
-		return Level(level)/5;
-	}
-	
-	private static int Level(int level)
-	{
-		return level<1?1:level;
+		return level/5;
 	}
 }

@@ -19,8 +19,8 @@ public class OverUI:MonoBehaviour
 	}
 	
 	/// <summary>
-	/// over is 0 for a win and 1 for a loss. A round ends once: a later call (a timeout after the
-	/// last kill) is ignored.
+	/// over is 0 for a win and 1 for a loss. A round ends once: a later call (a kill after the
+	/// round was lost) is ignored.
 	/// </summary>
 	public void ShowGameOver(int over)
 	{

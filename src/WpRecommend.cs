@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -52,7 +53,7 @@ public class WpRecommend : MonoBehaviour
 	/// </summary>
 	public int ShowRandowGun()
 	{
-		System.Collections.Generic.List<int> locked=new System.Collections.Generic.List<int>();
+		List<int> locked=new List<int>();
 		foreach(int i in WeaponManagerR.wpAll)
 		{
 			if(i!=(int)GUNS.G_POWER&&!GameR.weaponManager.GetWeapon(i).active)

@@ -46,7 +46,7 @@ public class MenuTests
 		Sim.Exec("click Store.WeaponBtnResponse UnlockButton");
 		Assert.Equal(3000 - 1500, PlayerRManager.player.coins);
 
-		StartTests.Restart("menu");
+		TestBase.Restart("menu");
 		Sim.Exec("wait 1.5");
 		Assert.True(GameR.weaponManager.GetWeapon(9).active);
 		Assert.Equal(9, PlayerRManager.player.curSelectedSubGun);

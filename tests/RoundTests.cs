@@ -45,6 +45,8 @@ public class RoundTests
 		Assert.Contains("Kills: 0/4", screen);
 		Assert.Contains("Level/Value: L1", screen);
 
+		// A weapon switch stops PlayUI's coroutines; the countdown goes on.
+		Sim.Exec("click PlayUI.PlayBtnResponse SwitchBtn");
 		Sim.Exec("wait 120");
 		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
 		Assert.Equal("Lose", OverUI.overUIScript.result.text);

@@ -1,30 +1,8 @@
 using UnityEngine;
-using System.Reflection;
 using Xunit;
 
 public class StartTests
 {
-	/// <summary>
-	/// A new run of the program on the saved prefs file: no objects, the statics a new process
-	/// starts with, and the prefs read back from the file.
-	/// </summary>
-	internal static void Restart(string ui)
-	{
-		Host.Reset();
-		typeof(PreviewLabs.PlayerPrefs).GetField("values", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		GameR.mapManager = null;
-		GameR.weaponManager = null;
-		GameR.propManager = null;
-		GameR.modeManager = null;
-		GameR.gameManager = null;
-		GameR.gameState = GameState.MENU;
-		PlayerRManager.player = null;
-		Menu.bStarted = false;
-		MenuFps1.bStarted = false;
-		Ads.ads = null;
-		Sim.Start(ui);
-	}
-
 	[Fact]
 	public void SceneZeroBuildsTheManagersAndReadsTheSavedSensitivity()
 	{
@@ -44,7 +22,7 @@ public class StartTests
 		Assert.NotNull(GameR.gameSoundRes);
 
 		GameR.SetSensitivityValue(0.8f);
-		Restart("menu");
+		TestBase.Restart("menu");
 		Assert.Equal(0.8f, GameR.sensitivityValue);
 		Assert.Equal(0.5f, GameR.smoothSpeed);
 	}

@@ -11,8 +11,24 @@ public static class TestBase
 {
 	public static void Fresh()
 	{
-		Host.Reset();
 		PreviewLabs.PlayerPrefs.DeleteAll();
+		NewProcess();
+	}
+
+	/// <summary>
+	/// A new run of the program on the saved prefs file: the prefs are read back from the file.
+	/// </summary>
+	public static void Restart(string ui)
+	{
+		typeof(PreviewLabs.PlayerPrefs).GetField("values", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		NewProcess();
+		Sim.Start(ui);
+	}
+
+	/// <summary>No objects, and the statics a new process starts with.</summary>
+	static void NewProcess()
+	{
+		Host.Reset();
 		GameR.mapManager=null;
 		GameR.weaponManager=null;
 		GameR.propManager=null;

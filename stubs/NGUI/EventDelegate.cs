@@ -12,10 +12,6 @@ public class EventDelegate
 	public MonoBehaviour target;
 	public string methodName;
 
-	public EventDelegate()
-	{
-	}
-
 	public EventDelegate(MonoBehaviour target, string methodName)
 	{
 		this.target = target;

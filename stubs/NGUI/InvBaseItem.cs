@@ -9,10 +9,7 @@ public class InvBaseItem
 		Weapon,
 		Shield,
 		Body,
-		Shoulders,
-		Bracers,
 		Boots,
-		Trinket,
 		_LastDoNotUse,
 	}
 

@@ -17,10 +17,8 @@ public class InvGameItem
 		Enchanted,
 		Epic,
 		Legendary,
-		_LastDoNotUse,
 	}
 
-	int mBaseItemID;
 	InvBaseItem mBaseItem;
 
 	public Quality quality = Quality.Sturdy;
@@ -28,12 +26,8 @@ public class InvGameItem
 
 	public InvGameItem(int id, InvBaseItem bi)
 	{
-		mBaseItemID = id;
 		mBaseItem = bi;
 	}
-
-	/// <summary>The id the item was made with.</summary>
-	public int baseItemID { get { return mBaseItemID; } }
 
 	/// <summary>The template the item was made from.</summary>
 	public InvBaseItem baseItem { get { return mBaseItem; } }

@@ -1,13 +1,12 @@
 // Stand-in for Unity's audio and legacy animation (Unity engine): nothing is heard or drawn; AudioSource
 // and Animation only keep time (isPlaying for the clip's length of game time unless looping).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public enum AudioRolloffMode { Logarithmic=0, Linear=1 }
+	public enum AudioRolloffMode { Linear=1 }
 
 	public sealed class AudioClip : Object
 	{
@@ -50,7 +49,7 @@ namespace UnityEngine
 		internal override void Cloned(Component original) { playing=false; }
 	}
 
-	public enum WrapMode { Default=0, Loop=2, PingPong=4 }
+	public enum WrapMode { PingPong=4 }
 
 	public sealed class AnimationClip : Object
 	{
@@ -68,7 +67,7 @@ namespace UnityEngine
 		internal double start;
 	}
 
-	public sealed class Animation : Behaviour, IEnumerable
+	public sealed class Animation : Behaviour
 	{
 		Dictionary<string,AnimationState> states=new Dictionary<string,AnimationState>();
 		AnimationState current;
@@ -78,7 +77,6 @@ namespace UnityEngine
 			states[newName]=new AnimationState { clip=clip, name=newName };
 		}
 		public AnimationState this[string name] { get { states.TryGetValue(name,out AnimationState s); return s; } }
-		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
 
 		public bool Play(string animation)
 		{
@@ -102,7 +100,7 @@ namespace UnityEngine
 			AnimationState s=this[name];
 			if (s==null || s!=current || !isActiveAndEnabled) return false;
 			WrapMode m=s.wrapMode;
-			if (m==WrapMode.Loop || m==WrapMode.PingPong || s.speed==0) return true;
+			if (m==WrapMode.PingPong || s.speed==0) return true;
 			return Host.clock-s.start<s.clip.length/Math.Abs(s.speed)-1e-6;
 		}
 

@@ -16,7 +16,6 @@ namespace UnityEngine
 		internal bool activeSelfF=true, asset;
 		Transform trans;
 
-		public GameObject() : this("New Game Object") {}
 		public GameObject(string name)
 		{
 			this.name=name;
@@ -110,20 +109,13 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name=value; } }
-		public string tag { get { return go.tag; } set { go.tag=value; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
 
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName,value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName,options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName,value,options); }
-		public void SendMessageUpwards(string methodName) { go.SendMessageUpwards(methodName); }
-		public void SendMessageUpwards(string methodName, object value) { go.SendMessageUpwards(methodName,value); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { go.SendMessageUpwards(methodName,options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { go.SendMessageUpwards(methodName,value,options); }
 
 		/// <summary>Engine components' own Awake (e.g. AudioSource.playOnAwake).</summary>
 		internal virtual void OnAwake() {}

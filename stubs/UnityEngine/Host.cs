@@ -137,7 +137,7 @@ namespace UnityEngine
 			Camera.current=Camera.main;
 			var seen=new HashSet<GameObject>();
 			foreach (Renderer r in components.OfType<Renderer>().ToList())
-				if (r.enabled && !r.destroyed && r.go.inScene && r.go.activeInHierarchy && seen.Add(r.go))
+				if (!r.destroyed && r.go.inScene && r.go.activeInHierarchy && seen.Add(r.go))
 					Deliver(r.go,"OnWillRenderObject",null);
 			Camera.current=null;
 		}
@@ -299,14 +299,13 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction {}
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds=seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction {}
-	public sealed class Coroutine : YieldInstruction
+	public sealed class WaitForEndOfFrame {}
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal string method;
@@ -318,7 +317,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>A scene load from Application.LoadLevelAsync: progress to 0.9, then (when allowed) the load at the next frame.</summary>
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		internal string scene;
 		public bool allowSceneActivation { get; set; } = true;

@@ -70,8 +70,6 @@ namespace UnityEngine
 			Vector3 t=Vector3.Cross(u,v)*2;
 			return v+t*q.w+Vector3.Cross(u,t);
 		}
-		public static bool operator ==(Quaternion a, Quaternion b) { return Math.Abs(Dot(a,b))>1-1e-6f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a==b); }
 		internal static float Dot(Quaternion a, Quaternion b) { return a.x*b.x+a.y*b.y+a.z*b.z+a.w*b.w; }
 
 		static Quaternion Axis(float deg, float ax, float ay, float az)
@@ -178,7 +176,6 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r=r; this.g=g; this.b=b; this.a=a; }
-		public Color(float r, float g, float b) : this(r,g,b,1) {}
 		public static Color red { get { return new Color(1,0,0,1); } }
 		public static Color green { get { return new Color(0,1,0,1); } }
 		public static Color white { get { return new Color(1,1,1,1); } }

@@ -61,7 +61,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material mat;
-		public bool enabled { get; set; } = true;
 		/// <summary>The renderer's own material (made on first use, as Unity instantiates it).</summary>
 		public Material material { get { return mat ?? (mat=new Material { name="Default-Material (Instance)" }); } set { mat=value; } }
 		internal override void Cloned(Component original) { mat=((Renderer)original).mat; }
@@ -98,17 +97,16 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None=0, Escape=27, A=97
+		Escape=27, A=97
 	}
 
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		protected readonly string className;
 		public AndroidJavaObject(string className, params object[] args) { this.className=className; }
 		/// <summary>No JVM: statics read as their default value.</summary>
 		public T GetStatic<T>(string fieldName) { return default(T); }
 		public void CallStatic(string methodName, params object[] args) { Debug.Log("AndroidJava "+className+"."+methodName+" (no JVM)"); }
-		public void Dispose() {}
 	}
 	public class AndroidJavaClass : AndroidJavaObject
 	{

@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public Vector3 center, extents;
 		public Bounds(Vector3 center, Vector3 size) { this.center=center; extents=size*0.5f; }
-		public Vector3 size { get { return extents*2; } }
 		public Vector3 min { get { return center-extents; } }
 		public Vector3 max { get { return center+extents; } }
 		public bool Intersects(Bounds b)
@@ -27,7 +26,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
 		internal virtual Bounds Box() { return WorldBox(Vector3.zero,Vector3.one); }
 		/// <summary>World AABB of a local box (center, size) under this transform's rotation and lossy scale.</summary>
@@ -43,7 +41,7 @@ namespace UnityEngine
 				Math.Abs(ax.z*e.x)+Math.Abs(ay.z*e.y)+Math.Abs(az.z*e.z));
 			return new Bounds(t.TransformPoint(center),ext*2);
 		}
-		internal bool live { get { return enabled && !destroyed && go.inScene && go.activeInHierarchy; } }
+		internal bool live { get { return !destroyed && go.inScene && go.activeInHierarchy; } }
 	}
 
 	public class BoxCollider : Collider
@@ -70,9 +68,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Transform transform { get { return collider!=null ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -94,7 +89,7 @@ namespace UnityEngine
 				if (Slab(origin,d,b,out float t) && t<=maxDistance && t<best)
 				{
 					best=t;
-					hitInfo=new RaycastHit { collider=c, distance=t, point=origin+d*t };
+					hitInfo=new RaycastHit { collider=c };
 				}
 			}
 			return hitInfo.collider!=null;

@@ -1,14 +1,13 @@
 // Stand-in for UnityEngine.Transform (Unity engine): the hierarchy with local/world position,
 // rotation and scale, Find by path (inactive children too), Translate, LookAt, SetParent.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public enum Space { World=0, Self=1 }
+	public enum Space { Self=1 }
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform parentT;
 		internal List<Transform> children=new List<Transform>();
@@ -18,7 +17,6 @@ namespace UnityEngine
 		public Vector3 localScale { get; set; } = Vector3.one;
 
 		public Transform parent { get { return parentT; } set { SetParent(value,true); } }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		/// <summary>This transform and all below it, depth first, self first.</summary>
 		internal IEnumerable<Transform> Walk()
