@@ -57,7 +57,7 @@ public class CombatTests
 		GameObject[] gs = Alive();
 		GangsterS.crossFireState = CrossFireState.CrossFire;
 		Sim.Exec("wait 0.2");
-		Assert.Single(gs.Where(g => State(g) == GangsterStateS.Fighting));
+		Assert.Single(gs, g => State(g) == GangsterStateS.Fighting);
 		Assert.Equal(2, gs.Count(g => State(g) == GangsterStateS.Hide));
 
 		// The others reach cover, turn and wait ready; the freed slot makes one of them fight.
@@ -65,8 +65,8 @@ public class CombatTests
 		fighter.SendMessage("ApplyDamage", false);
 		Sim.Exec("wait 8");
 		GameObject[] others = gs.Where(g => g != fighter).ToArray();
-		Assert.Single(others.Where(g => State(g) == GangsterStateS.Fighting || State(g) == GangsterStateS.Reload));
-		Assert.Single(others.Where(g => State(g) == GangsterStateS.ReadyFight));
+		Assert.Single(others, g => State(g) == GangsterStateS.Fighting || State(g) == GangsterStateS.Reload);
+		Assert.Single(others, g => State(g) == GangsterStateS.ReadyFight);
 	}
 
 	[Theory]
