@@ -13,7 +13,10 @@ public class BreakBombModeManager:MonoBehaviour
 	/// </summary>
 	public static int curSelectLevel=1;
 	public static int gangstersCount=0;
-	public static int killedCount=0;
+	/// <summary>
+	/// The enemies count their kills in GangsterManagerS; the HUD reads them from here.
+	/// </summary>
+	public static int killedCount{get{return GangsterManagerS.gCountKilled_DefaultMode;}}
 	public static int needBreakBombCount=0;
 	public static int hasBreakedBombCount=0;
 	public static float playTime=0;
@@ -34,19 +37,9 @@ public class BreakBombModeManager:MonoBehaviour
 		gangstersCount=NumericalBreakBombModeManager.getGangstersCount(curSelectLevel);
 		needBreakBombCount=NumericalBreakBombModeManager.getNeedBreakBombCount(curSelectLevel);
 		hasBreakedBombCount=0;
-		killedCount=0;
 		timeLimit=60+15*gangstersCount;
 		playTime=Time.time;
-		GangsterManagerS.gangsterManagerScript.ResetRound(gangstersCount);
-		GangsterManagerS.gangsterManagerScript.makeGangstersWaveDefaultMode();
+		GangsterManagerS.gangsterManagerScript.StartRound(gangstersCount);
 		PlayUI.playUIScript.StartShowTime();
-	}
-	
-	/// <summary>
-	/// The gangsters count their kills in GangsterManagerS; the HUD reads them from here.
-	/// </summary>
-	void Update()
-	{
-		killedCount=GangsterManagerS.gCountKilled_DefaultMode;
 	}
 }

@@ -7,7 +7,10 @@ using UnityEngine;
 public class EliteQModeManager:MonoBehaviour
 {
 	public static EliteQModeManager eliteQModeManager;
-	public static int killedCount=0;
+	/// <summary>
+	/// The enemies count their kills in GangsterManagerS; the HUD reads them from here.
+	/// </summary>
+	public static int killedCount{get{return GangsterManagerS.gCountKilled_DefaultMode;}}
 	
 	void Awake()
 	{
@@ -23,16 +26,6 @@ public class EliteQModeManager:MonoBehaviour
 		{
 			GangsterManagerS.curSelectLevel=1;
 		}
-		killedCount=0;
-		GangsterManagerS.gangsterManagerScript.ResetRound(int.MaxValue);
-		GangsterManagerS.gangsterManagerScript.makeGangstersWaveDefaultMode();
-	}
-	
-	/// <summary>
-	/// The gangsters count their kills in GangsterManagerS; the HUD reads them from here.
-	/// </summary>
-	void Update()
-	{
-		killedCount=GangsterManagerS.gCountKilled_DefaultMode;
+		GangsterManagerS.gangsterManagerScript.StartRound(int.MaxValue);
 	}
 }

@@ -43,10 +43,9 @@ public class GangsterManagerS:MonoBehaviour
 		{
 			curSelectLevel=GameR.modeManager.getSniperModeLevel(GameR.mapManager.curMapIndex-1);
 		}
-		ResetRound(3+curSelectLevel);
+		StartRound(3+curSelectLevel);
 		timeLimit=60+15*gCountOneLevel_DefaultMode;
 		playTime=Time.time;
-		makeGangstersWaveDefaultMode();
 		PlayUI.playUIScript.StartShowTime();
 	}
 	
@@ -62,9 +61,10 @@ public class GangsterManagerS:MonoBehaviour
 	/// <summary>
 	/// The gangsters keep their counters, point lists and firefight state in statics that outlive
 	/// the last round: all are cleared here, so the new gangsters look up this map's points and
-	/// start calm. Then a round of quota kills begins, at GangsterManagerS.curSelectLevel.
+	/// start calm. Then a round of quota kills begins, at GangsterManagerS.curSelectLevel, with its
+	/// first wave.
 	/// </summary>
-	public void ResetRound(int quota)
+	public void StartRound(int quota)
 	{
 		GangsterS.ResetGangster();
 		GangsterNew.ResetGangster();
@@ -78,6 +78,7 @@ public class GangsterManagerS:MonoBehaviour
 		headshots=0;
 		gCountOneLevel_DefaultMode=quota;
 		roundPrefab=gangsterPrefabs[(curSelectLevel-1)%gangsterPrefabs.Length];
+		makeGangstersWaveDefaultMode();
 	}
 	
 	/// <summary>

@@ -10,7 +10,10 @@ public class GangsterQModeManager:MonoBehaviour
 	public static int ai=50;
 	public static int eCount=5;
 	public static int gangstersCount=0;
-	public static int killedCount=0;
+	/// <summary>
+	/// The enemies count their kills in GangsterManagerS; the HUD reads them from here.
+	/// </summary>
+	public static int killedCount{get{return GangsterManagerS.gCountKilled_DefaultMode;}}
 	
 	void Awake()
 	{
@@ -21,16 +24,6 @@ public class GangsterQModeManager:MonoBehaviour
 	{
 		GangsterManagerS.curSelectLevel=1+ai/10;
 		gangstersCount=eCount;
-		killedCount=0;
-		GangsterManagerS.gangsterManagerScript.ResetRound(gangstersCount);
-		GangsterManagerS.gangsterManagerScript.makeGangstersWaveDefaultMode();
-	}
-	
-	/// <summary>
-	/// The gangsters count their kills in GangsterManagerS; the HUD reads them from here.
-	/// </summary>
-	void Update()
-	{
-		killedCount=GangsterManagerS.gCountKilled_DefaultMode;
+		GangsterManagerS.gangsterManagerScript.StartRound(gangstersCount);
 	}
 }

@@ -13,7 +13,10 @@ public class HostageRescueModeManager:MonoBehaviour
 	/// </summary>
 	public static int curSelectLevel=1;
 	public static int gangstersCount=0;
-	public static int killedCount=0;
+	/// <summary>
+	/// The enemies count their kills in GangsterManagerS; the HUD reads them from here.
+	/// </summary>
+	public static int killedCount{get{return GangsterManagerS.gCountKilled_DefaultMode;}}
 	public static int needRescueHostageCount=0;
 	public static int hasRescueHostageCount=0;
 	public static float playTime=0;
@@ -34,19 +37,9 @@ public class HostageRescueModeManager:MonoBehaviour
 		gangstersCount=NumericalHostageRescueModeManager.getGangstersCount(curSelectLevel);
 		needRescueHostageCount=NumericalHostageRescueModeManager.getNeedRescueHostageCount(curSelectLevel);
 		hasRescueHostageCount=0;
-		killedCount=0;
 		timeLimit=60+15*gangstersCount;
 		playTime=Time.time;
-		GangsterManagerS.gangsterManagerScript.ResetRound(gangstersCount);
-		GangsterManagerS.gangsterManagerScript.makeGangstersWaveDefaultMode();
+		GangsterManagerS.gangsterManagerScript.StartRound(gangstersCount);
 		PlayUI.playUIScript.StartShowTime();
-	}
-	
-	/// <summary>
-	/// The gangsters count their kills in GangsterManagerS; the HUD reads them from here.
-	/// </summary>
-	void Update()
-	{
-		killedCount=GangsterManagerS.gCountKilled_DefaultMode;
 	}
 }

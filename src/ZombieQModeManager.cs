@@ -12,7 +12,10 @@ public class ZombieQModeManager:MonoBehaviour
 	public static int zombiesCount=0;
 	public static int mediumBossCount=0;
 	public static int bossCount=0;
-	public static int killedCount=0;
+	/// <summary>
+	/// The enemies count their kills in GangsterManagerS; the HUD reads them from here.
+	/// </summary>
+	public static int killedCount{get{return GangsterManagerS.gCountKilled_DefaultMode;}}
 	
 	void Awake()
 	{
@@ -30,16 +33,6 @@ public class ZombieQModeManager:MonoBehaviour
 		zombiesCount=NumericalZombieModeManager.getEnemyCountUnBoss(curSelectLevel);
 		mediumBossCount=NumericalZombieModeManager.getEnemyCountMediumBoss(curSelectLevel);
 		bossCount=NumericalZombieModeManager.getEnemyCountBoss(curSelectLevel);
-		killedCount=0;
-		GangsterManagerS.gangsterManagerScript.ResetRound(zombiesCount+mediumBossCount+bossCount);
-		GangsterManagerS.gangsterManagerScript.makeGangstersWaveDefaultMode();
-	}
-	
-	/// <summary>
-	/// The enemies count their kills in GangsterManagerS; the HUD reads them from here.
-	/// </summary>
-	void Update()
-	{
-		killedCount=GangsterManagerS.gCountKilled_DefaultMode;
+		GangsterManagerS.gangsterManagerScript.StartRound(zombiesCount+mediumBossCount+bossCount);
 	}
 }
