@@ -51,7 +51,6 @@ public static class Fps1Scene
 		s.storeFps1 = st;
 		s.coins = Wire.Label(st, "Coins");
 		foreach (string b in new[] { "ExitBtn", "CoinsBtn", "FreeCoinsBtn", "WVFreeCoinsBtn", "ACBtn", "DHModeBtn" }) Wire.Button(st, b, s);
-		s.wVFreeCoinsBtn = Wire.Child(st, "WVFreeCoinsBtn");
 		// Tabs in selectedTab order: maps 0, weapons 1, shop 2, rank 3, settings 4.
 		string[] tabs = { "LevelBtn", "weaponBtn", "ShopBtn", "rankBtn", "SettingBtn" };
 		s.selectedTab = new Transform[5];
@@ -60,11 +59,6 @@ public static class Fps1Scene
 			GameObject tab = Wire.Button(st, "Tabs/" + tabs[i], s);
 			s.selectedTab[i] = Wire.Label(tab, "Selected", "[selected]").transform;
 		}
-		Wire.Set(s, "mapBtn", Wire.Child(st, "Tabs/LevelBtn"));
-		Wire.Set(s, "wpBtn", Wire.Child(st, "Tabs/weaponBtn"));
-		Wire.Set(s, "shopBtn", Wire.Child(st, "Tabs/ShopBtn"));
-		Wire.Set(s, "rankBtn", Wire.Child(st, "Tabs/rankBtn"));
-		Wire.Set(s, "setBtn", Wire.Child(st, "Tabs/SettingBtn"));
 
 		// Weapons: the shown weapon (its sprite from an atlas of every weapon sprite) and the list.
 		GameObject wp = s.wpFps1 = Wire.Child(st, "Weapons");

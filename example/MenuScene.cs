@@ -144,8 +144,6 @@ public static class Common
 		gr.AddComponent<GameR>();
 		gr.AddComponent<Purchase>();
 		GameObject games = Wire.Obj("Games", "Games");
-		games.AddComponent<GameSoundResR>();
-		games.AddComponent<GameSoundManager>();
 		MapExtras.Sounds(games, false);
 		Wire.Obj("Ads").AddComponent<Ads>();
 		AdsTest at = Wire.Obj("AdsTest").AddComponent<AdsTest>();

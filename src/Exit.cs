@@ -1,13 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Exit dialog of the menu scene; hiding it restores the state it was opened from.
+/// Exit dialog of the menu scene; showing it sets the EXIT state.
 /// </summary>
 public class Exit : MonoBehaviour
 {
 	public static Exit exitScript;
 	public GameObject exitObj;
-	GameState preState;
 	
 	void Awake()
 	{
@@ -18,14 +17,8 @@ public class Exit : MonoBehaviour
 	{
 		if(bShow)
 		{
-			preState=GameR.gameState;
 			GameR.SetGameState(GameState.EXIT);
 			exitObj.SetActive(true);
-		}
-		else
-		{
-			exitObj.SetActive(false);
-			GameR.SetGameState(preState);
 		}
 	}
 }

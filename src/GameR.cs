@@ -121,7 +121,10 @@ public class GameR:MonoBehaviour
 		// The store is refreshed only while scene 0 is loaded.
 		if(Application.loadedLevel==0)
 		{
-			Store.storeScript.UpdateStore();
+			if(Store.storeScript!=null)
+				Store.storeScript.UpdateStore();
+			else
+				StoreFps1.storeScript.updateStoreFps1();
 		}
 	}
 	

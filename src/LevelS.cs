@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Level select of the chosen map; a level button "Level3" picks level 3 of the sniper mode.
+/// Level select of the chosen map; a level button "Level3" picks level 3 of the sniper mode, once
+/// the map has reached it.
 /// </summary>
 public class LevelS : MonoBehaviour
 {
@@ -44,8 +45,12 @@ public class LevelS : MonoBehaviour
 		}
 		else if(btn.StartsWith("Level"))
 		{
-			GangsterManagerS.curSelectLevel=int.Parse(btn.Replace("Level",string.Empty));
-			levelLabel.text="Level "+GangsterManagerS.curSelectLevel;
+			int level=int.Parse(btn.Replace("Level",string.Empty));
+			if(level<=GameR.modeManager.getSniperModeLevel(GameR.mapManager.curMapIndex-1))
+			{
+				GangsterManagerS.curSelectLevel=level;
+				levelLabel.text="Level "+level;
+			}
 		}
 	}
 }

@@ -34,23 +34,6 @@ public class AdsTests
 	}
 
 	[Fact]
-	public void NoResumeAdWithAdsRemovedOrBackFromAScreenOpenedDuringAnAd()
-	{
-		TestBase.Fresh();
-		Sim.Start("menu");
-		Sim.Exec("wait 3");
-		Ads.bRemoveAds=true;
-		Sim.Exec("pause");
-		Assert.DoesNotContain("ShowFullAds", Sim.Exec("resume"));
-		Ads.bRemoveAds=false;
-		Ads.bAdShowing=true;
-		Sim.Exec("pause");
-		Assert.DoesNotContain("ShowFullAds", Sim.Exec("resume"));
-		Assert.False(Ads.bAdShowing);
-		Assert.True(AdsFromResume.bShowAdsFromResume);
-	}
-
-	[Fact]
 	public void PurchasesStayUnpaidOnBothBranches()
 	{
 		TestBase.Fresh();

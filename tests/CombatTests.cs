@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The gangsters' fight in a map scene round (issue 6).
+/// The gangsters' fight in a map scene round (GangsterS and its states, GangsterManagerS, the player's ApplyDamage).
 /// </summary>
 public class CombatTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 4: the MenuFps1/StoreFps1 UI of `-- fps1`, driven through the example's commands.</summary>
+/// <summary>The MenuFps1/StoreFps1 UI of `-- fps1`, driven through the example's commands.</summary>
 public class Fps1Tests
 {
 	static void Levels()
@@ -59,6 +59,16 @@ public class Fps1Tests
 		Assert.Equal(11, BreakBombModeManager.curSelectLevel);
 		Sim.Exec("click StoreFps1.OnClick Level4");
 		Assert.Equal(11, BreakBombModeManager.curSelectLevel);
+	}
+
+	[Fact]
+	public void AddedCoinsShowInTheStoresCoinsLabel()
+	{
+		TestBase.Fresh();
+		Sim.Start("fps1");
+		Sim.Exec("click MenuFps1.OnClick ShopBtn");
+		Sim.Exec("send GameR.AddCoins 100");
+		Assert.Contains("Store/Coins: 3100", Sim.Exec("show"));
 	}
 
 	[Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Issue 3: the Menu/Store UI of `-- menu`, driven through the example's commands.</summary>
+/// <summary>The Menu/Store UI of `-- menu`, driven through the example's commands.</summary>
 public class MenuTests
 {
 	/// <summary>A fresh first start, past the loading screen, on the store's tab.</summary>
@@ -33,7 +33,7 @@ public class MenuTests
 		Sim.Start("menu");
 		Sim.Exec("key A");
 		Sim.Exec("wait 1");
-		Assert.True(UIManager.Instance.menuComplete);
+		Assert.Equal(new UnityEngine.Vector3(356.2f, 0, 0), Menu.menuScript.menuObj.transform.Find("Share").localPosition);
 		Assert.Contains("MenuObj/Play/Label: Play", Sim.Exec("show"));
 	}
 
@@ -112,12 +112,15 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void LevelSelectPicksALevelAndEscapeGoesBack()
+	public void LevelSelectPicksAReachedLevelAndEscapeGoesBack()
 	{
 		StoreTab("TabMap");
+		GameR.modeManager.setSniperModeLevel(2, 4);
 		Sim.Exec("click Store.MapBtnResponse Map3");
 		Assert.Equal(GameState.LEVEL, GameR.gameState);
 		Assert.Equal(3, GameR.mapManager.curMapIndex);
+		Sim.Exec("click LevelS.LevelBtnResponse Level5");
+		Assert.Equal(-1, GangsterManagerS.curSelectLevel);
 		Sim.Exec("click LevelS.LevelBtnResponse Level4");
 		Assert.Equal(4, GangsterManagerS.curSelectLevel);
 		Sim.Exec("key Escape");

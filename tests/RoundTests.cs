@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Round start, HUD, pause and game over in the map scenes (issue 5).
+/// Round start, HUD, items, pause and game over in the map scenes (GamePlayR, PlayUI, PropR, ArmR, PauseUI, OverUI).
 /// </summary>
 public class RoundTests
 {

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 9: the sound managers and the effects.</summary>
+/// <summary>The sound managers (GameSoundManager, GameSoundManagerPlay, GameSoundResPlayR) and the effects (WFX_LightFlicker, WFX_ParticleMeshBillboard).</summary>
 public class SoundTests
 {
 	static AudioSource Music(MonoBehaviour manager)

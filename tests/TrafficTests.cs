@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 8: the traffic crossing (SpawnPool, CarController, RoadController, RoadCheck).</summary>
+/// <summary>The traffic crossing (SpawnPool, CarController, RoadController, RoadCheck).</summary>
 public class TrafficTests
 {
 	static IEnumerable<CarController> Cars()

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Weapon switching, the sniper scope and the weapons' animations in a map scene (issue 7).
+/// Weapon switching, the sniper scope and the weapons' animations in a map scene (PlayUI, WeaponBehavior, WeaponAnimR).
 /// </summary>
 public class WeaponTests
 {
