@@ -9,7 +9,7 @@ public static class MapScene
 {
 	/// <summary>The weapons' legacy animation clips (WeaponAnimR) and their lengths in seconds.</summary>
 	static readonly string[] weaponClips = { "idle", "reload", "draw", "shoot1", "shootfast", "pullpin", "throw", "deploy" };
-	static readonly float[] weaponClipLengths = { 1f, 2f, 0.5f, 0.5f, 0.3f, 0.6f, 0.5f, 0.5f };
+	static readonly float[] weaponClipLengths = { 1f, 1f, 0.5f, 0.5f, 0.3f, 0.6f, 0.5f, 0.5f };
 
 	/// <summary>The clips GangsterS plays through playAnimByName.</summary>
 	static readonly string[] gangsterSClips = {
@@ -135,7 +135,9 @@ public static class MapScene
 			Animation anim = w.AddComponent<Animation>();
 			for (int i = 0; i < weaponClips.Length; i++)
 			{
-				anim.AddClip(AnimationClip.Make(weaponClips[i], weaponClipLengths[i]), weaponClips[i]);
+				// shoot1 lasts FRATES / 0.22, so that WeaponAnimR.draw's shooting interval is the gun's FRATES.
+				float length = weaponClips[i] == "shoot1" && GameR.weaponManager != null ? GameR.weaponManager.GetWeapon(gun).FRATES / 0.22f : weaponClipLengths[i];
+				anim.AddClip(AnimationClip.Make(weaponClips[i], length), weaponClips[i]);
 			}
 			w.AddComponent<WeaponAnimR>();
 			pw.weaponOrder[gun + 1] = w;

@@ -101,9 +101,13 @@ public static class Sim
 				Host.Frame();
 				return;
 			case "press":
-			case "release":
 				// NGUI sends OnPress to the pressed button's object.
-				Comp("FireBtnClick").SendMessage("OnPress", w[0] == "press");
+				Comp("FireBtnClick").SendMessage("OnPress", true);
+				Host.Frame();
+				return;
+			case "release":
+				// The finger comes off the button also when the HUD was hidden meanwhile.
+				FireBtnClick.bPressedFireBtn = false;
 				Host.Frame();
 				return;
 			case "wait":
@@ -205,7 +209,8 @@ public static class Sim
 		Host.Frame();
 	}
 
-	/// <summary>The FPS weapon's hit on the n-th (1-based) active "Gangsters" object.</summary>
+	/// <summary>Turns the main camera to the n-th (1-based) active "Gangsters" object's head (the top of
+	/// its 2 m collider) or body and fires one shot: the fire button held for one frame.</summary>
 	static void Hit(int n, bool head, Action<string> outp)
 	{
 		GameObject[] gs = GameObject.FindGameObjectsWithTag("Gangsters");
@@ -215,8 +220,12 @@ public static class Sim
 			return;
 		}
 		outp("hit " + gs[n - 1].name + (head ? " (head)" : string.Empty));
-		gs[n - 1].SendMessage("ApplyDamage", head);
+		Camera.main.transform.LookAt(gs[n - 1].transform.position + Vector3.up * (head ? 0.9f : 0f));
+		int bullets = GameR.weaponManager.GetCurSelectWeapon().getBullets();
+		FireBtnClick.bPressedFireBtn = true;
 		Host.Frame();
+		FireBtnClick.bPressedFireBtn = false;
+		if (GameR.weaponManager.GetCurSelectWeapon().getBullets() == bullets) outp("no shot: the weapon is empty, reloading or not ready");
 	}
 
 	/// <summary>What the native SDK's UnitySendMessage does: the method gets a string.</summary>
@@ -274,6 +283,8 @@ public static class Sim
 		outp(s);
 		if (Host.sceneName.StartsWith("map"))
 		{
+			WeaponBehavior wb = Camera.main.GetComponent<CameraKick>().weaponObj.GetComponentInChildren<WeaponBehavior>();
+			outp("weapon: " + wb.name + " | zoomFOV: " + wb.zoomFOV.ToString("0.##", CultureInfo.InvariantCulture) + " | bullets/clips: " + wb.bullets + "/" + wb.clips);
 			string cars = MapExtras.CarsState();
 			if (!string.IsNullOrEmpty(cars)) outp(cars.TrimEnd());
 		}

@@ -15,7 +15,8 @@ public class PropManagerR
 		// sprite name (save key), price, power, count at first start
 		medical=new PropR("medkit",50,40,3);
 		decoy=new PropR("decoy",100,20,2);
-		grenade=new PropR("grenade",150,5,3);
+		grenade=new PropR("grenade",150,5,0);
+		grenade.stock=GameR.weaponManager.GetWeapon((int)GUNS.G_POWER);
 		armour=new PropR("armour",1000,50,0);
 		gloves=new PropR("gloves",800,30,0);
 	}

@@ -15,6 +15,11 @@ public class PropR
 	/// </summary>
 	public int power;
 	public GameObject pref;
+	/// <summary>
+	/// The grenade's stock is gun 8's clips and bullets (what the HUD shows and the weapon throws),
+	/// so its count is read from and written to that WeaponR.
+	/// </summary>
+	public WeaponR stock;
 	
 	public const string PropCount="Prop.count";
 	
@@ -32,6 +37,10 @@ public class PropR
 	
 	public int getCount()
 	{
+		if(stock!=null)
+		{
+			return stock.getClips()*stock.getBulletsPerClip()+stock.getBullets();
+		}
 		return count;
 	}
 	
@@ -41,7 +50,11 @@ public class PropR
 	/// </summary>
 	public void setCount(int count,bool binit=false)
 	{
-		if(binit)
+		if(stock!=null)
+		{
+			stock.setClips((count-stock.getBullets())/stock.getBulletsPerClip(),binit);
+		}
+		else if(binit)
 		{
 			if(!PreviewLabs.PlayerPrefs.HasKey(PropCount+spriteName))
 			{

@@ -23,13 +23,19 @@ public class CombatTests
 	{
 		RoundTests.StartMap(GameMode.SniperMode);
 		int coins = PlayerRManager.player.coins;
-		// Level 1 asks for 4 kills: a wave of 3, then 1. The sniper rifle kills with one hit.
-		for (int i = 0; i < 3; i++) Sim.Exec("hit 1");
+		// Level 1 asks for 4 kills: a wave of 3, then 1. The sniper rifle kills with one hit, one
+		// shot each 1.2 s (its FRATES) once it is drawn and loaded.
+		for (int i = 0; i < 3; i++)
+		{
+			Sim.Exec("wait 1.2");
+			Sim.Exec("hit 1");
+		}
 		Assert.Equal(3, GangsterManagerS.gCountKilled_DefaultMode);
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("GangstersDeath").Length);
 		Assert.Equal(coins + 3 * NumericalZombieModeManager.rewardCoins(1), PlayerRManager.player.coins);
 		Assert.Single(Alive());
 
+		Sim.Exec("wait 1.2");
 		string last = Sim.Exec("hit 1 head");
 		Assert.Contains("QDT headshot", last);
 		Assert.Equal(1, GangsterManagerS.headshots);
@@ -41,11 +47,11 @@ public class CombatTests
 	[Fact]
 	public void AHeadHitTakesTwiceTheBodyDamage()
 	{
-		RoundTests.StartMap(GameMode.SniperMode);
 		// The pistol, gun 4 (attack 20); level 1 gangsters take full damage.
-		PlayerRManager.player.setCurSelectedGun(4);
+		Pistol();
 		Sim.Exec("hit 1");
 		Assert.Equal(0.8f, QDT.qdt.enemyBlood.value, 3);
+		Sim.Exec("wait 0.3");
 		Sim.Exec("hit 1 head");
 		Assert.Equal(0.4f, QDT.qdt.enemyBlood.value, 3);
 	}
@@ -54,6 +60,7 @@ public class CombatTests
 	public void OnlyOneGangsterTakesTheFightingSlotAndItsDeathFreesIt()
 	{
 		RoundTests.StartMap(GameMode.SniperMode);
+		Sim.Exec("wait 1");
 		GameObject[] gs = Alive();
 		GangsterS.crossFireState = CrossFireState.CrossFire;
 		Sim.Exec("wait 0.2");
@@ -62,7 +69,8 @@ public class CombatTests
 
 		// The others reach cover, turn and wait ready; the freed slot makes one of them fight.
 		GameObject fighter = gs.First(g => State(g) == GangsterStateS.Fighting);
-		fighter.SendMessage("ApplyDamage", false);
+		Sim.Exec("hit " + (System.Array.IndexOf(gs, fighter) + 1));
+		Assert.Equal("GangstersDeath", fighter.tag);
 		Sim.Exec("wait 8");
 		GameObject[] others = gs.Where(g => g != fighter).ToArray();
 		Assert.Single(others, g => State(g) == GangsterStateS.Fighting || State(g) == GangsterStateS.Reload);
@@ -96,8 +104,7 @@ public class CombatTests
 	[Fact]
 	public void EnemyShotsLowerTheBloodAndItsEndLosesTheRound()
 	{
-		RoundTests.StartMap(GameMode.SniperMode);
-		PlayerRManager.player.setCurSelectedGun(4);
+		Pistol();
 		Sim.Exec("hit 1");
 		Sim.Exec("wait 10");
 		Assert.True(PlayerRManager.player.blood < 100);
@@ -128,6 +135,14 @@ public class CombatTests
 			Assert.InRange((float)Wire.Get(Ai(g), "attackforce"), 5f, 45f);
 			Assert.InRange((float)Wire.Get(Ai(g), "hitPlayRandom"), 0.45f, 0.8f);
 		}
+	}
+
+	/// <summary>A sniper round switched to the pistol (the sub gun), drawn and loaded.</summary>
+	static void Pistol()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		Sim.Exec("click PlayUI.PlayBtnResponse SwitchBtn");
+		Sim.Exec("wait 1.1");
 	}
 
 	static MonoBehaviour Ai(GameObject g)

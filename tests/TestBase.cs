@@ -41,6 +41,7 @@ public static class TestBase
 		MenuFps1.bStarted=false;
 		UIItemSlot.heldItem=null;
 		BtnClick.enableClick=true;
+		FireBtnClick.bPressedFireBtn=false;
 		GangsterManagerS.curSelectLevel=-1;
 		BreakBombModeManager.curSelectLevel=1;
 		HostageRescueModeManager.curSelectLevel=1;

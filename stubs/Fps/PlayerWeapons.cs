@@ -1,7 +1,8 @@
 // Stand-in for PlayerWeapons (Realistic FPS Prefab asset, customised by the game): the weapon holder.
 // weaponOrder[i] is a weapon object (with WeaponBehavior, and WeaponAnimR on it or below it); the game
 // uses index = gun index + 1, and WPS names the item slot (ITEMG: the grenade, gun 8).
-// SelectWeapon shows the chosen weapon, hides the others and tells it to draw.
+// SelectWeapon shows the chosen weapon, hides the others and tells it to draw; the weapon shown at
+// the start is drawn too.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,6 +15,17 @@ public class PlayerWeapons : MonoBehaviour
 	}
 
 	public GameObject[] weaponOrder;
+
+	/// <summary>
+	/// Draws the weapon the scene starts with (the one shown) in the next frame, once the round has
+	/// set the current gun.
+	/// </summary>
+	IEnumerator Start()
+	{
+		yield return null;
+		int shown = System.Array.FindIndex(weaponOrder, w => w != null && w.activeSelf);
+		if (shown >= 0) yield return SelectWeapon(shown);
+	}
 
 	/// <summary>
 	/// Switches at once (the coroutine ends on its first step): activates weaponOrder[index],

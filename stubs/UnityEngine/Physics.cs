@@ -68,6 +68,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
+		public Vector3 point { get; internal set; }
 	}
 
 	public static class Physics
@@ -89,7 +90,7 @@ namespace UnityEngine
 				if (Slab(origin,d,b,out float t) && t<=maxDistance && t<best)
 				{
 					best=t;
-					hitInfo=new RaycastHit { collider=c };
+					hitInfo=new RaycastHit { collider=c, point=origin+d*t };
 				}
 			}
 			return hitInfo.collider!=null;
