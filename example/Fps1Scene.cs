@@ -121,7 +121,7 @@ public static class Fps1Scene
 		{
 			GameObject m = Wire.Button(maps, modes[i], s);
 			s.modes[i] = m.transform;
-			s.selectModes[i] = Wire.Label(m, "Selected", "[selected]").transform;
+			s.selectModes[i] = Wire.Hide(Wire.Label(m, "Selected", "[selected]").gameObject).transform;
 		}
 		s.modeDesc = Wire.Label(maps, "ModeDesc");
 		s.maps = new Transform[5];
@@ -139,7 +139,7 @@ public static class Fps1Scene
 			GameObject l = Wire.Button(level, "Level" + i, s);
 			Wire.Label(l, "Num1");
 			Wire.Sprite(l, "Background");
-			for (int k = 1; k <= 3; k++) Wire.Label(l, "Stars" + k, "*");
+			for (int k = 1; k <= 3; k++) Wire.Hide(Wire.Label(l, "Stars" + k, "*").gameObject);
 		}
 		GameObject lr = Wire.Child(maps, "LR");
 		s.lr = lr.transform;
@@ -151,6 +151,7 @@ public static class Fps1Scene
 		Wire.Button(ai, "Reduce", s);
 		s.eCount = Wire.Label(ai, "ECount");
 		s.eAiSlider = Wire.Slider(ai, "AiSlider", s, "AiSliderChange");
+		s.eAiSlider.value = 0.5f;
 		Wire.Button(maps, "PlayBtn", s);
 
 		// Ranking: per map its bomb and hostage levels and competitive wins.

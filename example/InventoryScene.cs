@@ -46,6 +46,7 @@ public static class InventoryScene
 		UIEquipmentSlot s = Wire.Child(owner, slot.ToString()).AddComponent<UIEquipmentSlot>();
 		s.equipment = eq;
 		s.slot = slot;
+		s.label = Wire.Label(s.gameObject, "Label");
 	}
 
 	/// <summary>The example's `state` in this scene: each equipment's items and the item in hand.</summary>

@@ -211,7 +211,8 @@ public static class MapExtras
 		return parts.Count == 0 ? "" : "effects: " + string.Join(" | ", parts);
 	}
 
-	static void Clips(object comp)
+	/// <summary>Blank clips for comp's empty clip fields (one, or an array of three).</summary>
+	public static void Clips(object comp)
 	{
 		foreach (var f in comp.GetType().GetFields(All))
 		{

@@ -33,8 +33,9 @@ public static class MapScene
 
 	/// <summary>
 	/// Layout (metres): the player's spawns PlayerPos k stand on z = -30, 3 m apart; the gangsters'
-	/// point group Pos k is 30 m ahead of them, its free points in a row and its cover points behind.
-	/// The traffic crossing is far off the line of fire.
+	/// point group Pos k is 30 m ahead of them, its free points in a row and its cover points behind,
+	/// each hide point with a wall (Cover i) between it and the spawns. The traffic crossing is far
+	/// off the line of fire.
 	/// </summary>
 	public static void Build(int n)
 	{
@@ -61,6 +62,9 @@ public static class MapScene
 			for (int i = 0; i < 3; i++)
 			{
 				Wire.Child(hide, "Hide" + i).transform.position = new Vector3(x - 5 + 5 * i, 0, 6);
+				BoxCollider cover = Wire.Child(pos, "Cover" + i).AddComponent<BoxCollider>();
+				cover.transform.position = new Vector3(x - 5 + 5 * i, 1, 3.5f);
+				cover.size = new Vector3(2.5f, 2, 1);
 			}
 		}
 
@@ -156,7 +160,8 @@ public static class MapScene
 			float length = clip.ToLower().Contains("reload") ? 2f : clip.ToLower().Contains("die") || clip.Contains("Death") ? 1.5f : 1f;
 			anim.AddClip(AnimationClip.Make(clip, length), clip);
 		}
-		g.AddComponent<GangsterSounds>();
+		MapExtras.Clips(g.AddComponent<GangsterSounds>());
+		g.AddComponent<MapExtras.SoundLog>();
 		MonoBehaviour ai = kindS ? (MonoBehaviour)g.AddComponent<GangsterS>() : g.AddComponent<GangsterNew>();
 
 		GameObject fire = Child(g, "FireEffect");
@@ -211,7 +216,7 @@ public static class MapScene
 		p.curLevel = Wire.Label(hud, "Level/Value");
 		p.leftTime = Wire.Label(hud, "Time/Value");
 		p.taskname = Wire.Label(hud, "Task/Name");
-		p.task = Wire.Label(hud, "Task/Value");
+		p.task = Wire.Label(hud, "TaskCount/Value");
 		Wire.Add<FireBtnClick>(hud, "rightbottom/FireBtn");
 
 		string btn = "PlayBtnResponse";

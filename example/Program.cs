@@ -121,7 +121,7 @@ public static class Sim
 				return;
 			case "send":
 				if (rest == null || (w[1] != "GameR.AddCoins" && w[1] != "Purchase.PayItemByAds")) break;
-				Send(w[1], rest, outp);
+				Send(w[1], rest);
 				return;
 			case "show":
 				Show(outp);
@@ -219,19 +219,13 @@ public static class Sim
 		Host.Frame();
 	}
 
-	/// <summary>What the native SDK's UnitySendMessage does: the method gets a string.</summary>
-	static void Send(string typeMethod, string arg, Action<string> outp)
+	/// <summary>What the native SDK's UnitySendMessage does: the method gets a string. What it
+	/// throws goes to Exec's error line.</summary>
+	static void Send(string typeMethod, string arg)
 	{
 		string[] tm = typeMethod.Split('.');
 		Component c = Comp(tm[0]);
-		try
-		{
-			c.GetType().GetMethod(tm[1], new[] { typeof(string) }).Invoke(c, new object[] { arg });
-		}
-		catch (TargetInvocationException e)
-		{
-			outp(e.InnerException.Message);
-		}
+		c.GetType().GetMethod(tm[1], new[] { typeof(string) }).Invoke(c, new object[] { arg });
 		Host.Frame();
 	}
 

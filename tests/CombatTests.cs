@@ -69,6 +69,27 @@ public class CombatTests
 		Assert.Single(others, g => State(g) == GangsterStateS.ReadyFight);
 	}
 
+	/// <summary>Waits (up to 10 s) until g's state changes; returns the new one.</summary>
+	static GangsterStateS Next(GameObject g)
+	{
+		GangsterStateS s = State(g);
+		for (int i = 0; i < 100 && State(g) == s; i++) Sim.Exec("wait 0.1");
+		return State(g);
+	}
+
+	[Fact]
+	public void BehindCoverTheFighterLosesThePlayerAndFightsAgainOnceInSight()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		GangsterS.crossFireState = CrossFireState.CrossFire;
+		Sim.Exec("wait 0.2");
+		GameObject g = Alive().First(x => State(x) == GangsterStateS.Fighting);
+		// The level's hide point Hide1, behind its cover.
+		g.transform.position = new Vector3(0, 0, 6);
+		Assert.Equal(GangsterStateS.FindingPlayer, Next(g));
+		Assert.Equal(GangsterStateS.Fighting, Next(g));
+	}
+
 	[Theory]
 	[InlineData(1, FIGHTING.Stand_ShootFront_AK47)]
 	[InlineData(2, FIGHTING.Stand_ShootFront_AK47)]

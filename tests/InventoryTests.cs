@@ -39,6 +39,7 @@ public class InventoryTests
 		Assert.Null(Equipment("Chest").GetItem(InvBaseItem.Slot.Weapon));
 		Sim.Exec("click UIEquipmentSlot.OnClick Player/Weapon");
 		Assert.Equal("Axe", Equipment("Player").GetItem(InvBaseItem.Slot.Weapon).baseItem.name);
+		Assert.Contains("Player/Weapon/Label: Axe", Sim.Exec("show"));
 		Assert.Equal("Sword", UIItemSlot.heldItem.baseItem.name);
 		Sim.Exec("click UIEquipmentSlot.OnClick Player/Body");
 		Assert.Equal("Sword", UIItemSlot.heldItem.baseItem.name);

@@ -154,6 +154,13 @@ public class RoundTests
 	}
 
 	[Fact]
+	public void ABreakBombRoundShowsItsBombCounter()
+	{
+		StartMap(GameMode.BreakBomb);
+		Assert.Contains("Value: 0/" + BreakBombModeManager.needBreakBombCount, Sim.Exec("show"));
+	}
+
+	[Fact]
 	public void PauseStopsTheClockAndResumeRestartsTheCountdown()
 	{
 		StartMap(GameMode.SniperMode);

@@ -71,6 +71,14 @@ public class SoundTests
 	}
 
 	[Fact]
+	public void FightingGangstersGunsAreHeard()
+	{
+		RoundTests.StartMap(GameMode.SniperMode);
+		GangsterS.crossFireState = CrossFireState.CrossFire;
+		Assert.Matches("sound: (ak47|gun)Shoot", Sim.Exec("wait 3"));
+	}
+
+	[Fact]
 	public void LightFlickerTogglesEveryTimeSeconds()
 	{
 		TestBase.Fresh();
