@@ -117,6 +117,7 @@ public static class MapScene
 		fps.tag = "FPSCamera";
 		fps.transform.localPosition = new Vector3(0, 1.6f, 0);
 		GameObject cam = Wire.Child(fps, "MainCamera");
+		cam.transform.localPosition = Vector3.zero;
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
 		CameraKick kick = cam.AddComponent<CameraKick>();

@@ -12,6 +12,21 @@ public class CombatTests
 		return GameObject.FindGameObjectsWithTag("Gangsters");
 	}
 
+	/// <summary>After the sniper's 1.2 s between shots (its FRATES), shoots the first gangster the
+	/// camera sees, waiting up to 60 s for one to come out of cover.</summary>
+	static string HitOneInSight(bool head)
+	{
+		Sim.Exec("wait 1.2");
+		for (int t = 0; t < 120; t++)
+		{
+			Vector3 eye = Camera.main.transform.position;
+			int n = System.Array.FindIndex(Alive(), g => Physics.Linecast(eye, g.transform.position, out RaycastHit h) && h.collider.gameObject == g);
+			if (n >= 0) return Sim.Exec("hit " + (n + 1) + (head ? " head" : string.Empty));
+			Sim.Exec("wait 0.5");
+		}
+		return "no gangster in sight";
+	}
+
 	static GangsterStateS State(GameObject g)
 	{
 		GangsterS s = g.GetComponent<GangsterS>();
@@ -23,20 +38,14 @@ public class CombatTests
 	{
 		RoundTests.StartMap(GameMode.SniperMode);
 		int coins = PlayerRManager.player.coins;
-		// Level 1 asks for 4 kills: a wave of 3, then 1. The sniper rifle kills with one hit, one
-		// shot each 1.2 s (its FRATES) once it is drawn and loaded.
-		for (int i = 0; i < 3; i++)
-		{
-			Sim.Exec("wait 1.2");
-			Sim.Exec("hit 1");
-		}
+		// Level 1 asks for 4 kills: a wave of 3, then 1. The sniper rifle kills with one hit.
+		for (int i = 0; i < 3; i++) HitOneInSight(false);
 		Assert.Equal(3, GangsterManagerS.gCountKilled_DefaultMode);
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("GangstersDeath").Length);
 		Assert.Equal(coins + 3 * NumericalZombieModeManager.rewardCoins(1), PlayerRManager.player.coins);
 		Assert.Single(Alive());
 
-		Sim.Exec("wait 1.2");
-		string last = Sim.Exec("hit 1 head");
+		string last = HitOneInSight(true);
 		Assert.Contains("QDT headshot", last);
 		Assert.Equal(1, GangsterManagerS.headshots);
 		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);

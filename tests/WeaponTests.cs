@@ -31,6 +31,7 @@ public class WeaponTests
 		Sim.Exec("press");
 		Assert.Equal(1, sniper.getBullets());
 		Assert.True(Weapon(1).GetComponent<Animation>().IsPlaying("shoot1"));
+		// One shot each 1.2 s, the sniper's FRATES.
 		Sim.Exec("wait 0.5");
 		Assert.Equal(1, sniper.getBullets());
 		Sim.Exec("wait 0.8");
