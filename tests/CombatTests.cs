@@ -140,7 +140,9 @@ public class CombatTests
 		Assert.True(PlayerRManager.player.blood < 100);
 		Assert.Equal(PlayerRManager.player.blood / 100f, PlayUI.playUIScript.bloodSlider.value, 3);
 
-		GameObject.FindGameObjectWithTag("Player").SendMessage("ApplyDamage", 500f);
+		// A shot of about 2.5 takes the last 2 points: the blood stops at 0.
+		PlayerRManager.player.setBlood(2);
+		Sim.Exec("wait 10");
 		Assert.Equal(0, PlayerRManager.player.blood);
 		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
 	}

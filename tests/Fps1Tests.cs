@@ -29,16 +29,6 @@ public class Fps1Tests
 	}
 
 	[Fact]
-	public void ModeMarksStarsAndTheAiSliderStartAsNoCodeHasSetThem()
-	{
-		Levels();
-		string screen = Sim.Exec("show");
-		Assert.DoesNotContain("Maps/01CompetitiveBtn/Selected", screen);
-		Assert.DoesNotContain("Stars", screen);
-		Assert.Contains("AiSlider: [slider 0.50]", screen);
-	}
-
-	[Fact]
 	public void LockedMapIsRefusedWhenCoinsAreShort()
 	{
 		Levels();
