@@ -32,10 +32,14 @@ public static class MapScene
 		"Rifle_WalkFwdLoop" };
 
 	/// <summary>
-	/// Layout (metres): the player's spawns PlayerPos k stand on z = -30, 3 m apart; the gangsters'
-	/// point group Pos k is 30 m ahead of them, its free points in a row and its cover points behind,
-	/// each hide point with a wall (Cover i) between it and the spawns. The traffic crossing is far
-	/// off the line of fire.
+	/// Layout (metres): the player's spawns PlayerPos k stand on z = -30, 30 m apart; the gangsters'
+	/// point group Pos k is 30 m ahead of PlayerPos k, all its points in one row (z = 0): the hide
+	/// points 3 m apart at the row's left end, each with a 3 m wall (Cover i) 2.5 m in front of it,
+	/// the walls side by side between them and the spawns; the free points to their right. A gangster
+	/// walks along the row, so neither it nor its gun's ShootPos (0.85 m from it) ever stands in a
+	/// wall. The gun is on the gangster's right (the spawns' left), so one leaving cover past the
+	/// walls' right end shows its body before its gun sees the player. The traffic crossing is far off
+	/// the line of fire.
 	/// </summary>
 	public static void Build(int n)
 	{
@@ -48,23 +52,23 @@ public static class MapScene
 		GameObject points = Wire.Obj("GenerateGangstersPoints", "GenerateGangstersPoints");
 		for (int k = 0; k < posCount; k++)
 		{
-			float x = k * 3f;
+			float x = k * 30f;
 			Wire.Child(playerPositions, "Map" + n + "/PlayerPos" + k).transform.position = new Vector3(x, 0, -30);
 			GameObject pos = Wire.Child(points, "Map" + n + "/Pos" + k);
 			GameObject free = Wire.Child(pos, "FreePoint");
 			free.transform.position = new Vector3(x, 0, 0);
 			for (int i = 0; i < 4; i++)
 			{
-				Wire.Child(free, "Point" + i).transform.position = new Vector3(x - 6 + 4 * i, 0, 0);
+				Wire.Child(free, "Point" + i).transform.position = new Vector3(x + 3 * (i == 0 ? -1 : i), 0, 0);
 			}
 			GameObject hide = Wire.Child(pos, "HidePoint");
-			hide.transform.position = new Vector3(x, 0, 6);
+			hide.transform.position = new Vector3(x - 9, 0, 0);
 			for (int i = 0; i < 3; i++)
 			{
-				Wire.Child(hide, "Hide" + i).transform.position = new Vector3(x - 5 + 5 * i, 0, 6);
+				Wire.Child(hide, "Hide" + i).transform.position = new Vector3(x - 12 + 3 * i, 0, 0);
 				BoxCollider cover = Wire.Child(pos, "Cover" + i).AddComponent<BoxCollider>();
-				cover.transform.position = new Vector3(x - 5 + 5 * i, 1, 3.5f);
-				cover.size = new Vector3(2.5f, 2, 1);
+				cover.transform.position = new Vector3(x - 12 + 3 * i, 1, -2.5f);
+				cover.size = new Vector3(3, 2, 1);
 			}
 		}
 

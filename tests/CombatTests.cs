@@ -54,6 +54,19 @@ public class CombatTests
 	}
 
 	[Fact]
+	public void ShootingTheGangstersInTurnUnderFireWinsTheRound()
+	{
+		// No gangster can fire at the player from a spot where the player's shot can't reach it.
+		RoundTests.StartMap(GameMode.SniperMode);
+		for (int k = 0; GameR.gameState == GameState.GAMEPLAY && k < 60; k++)
+		{
+			Sim.Exec("hit " + (k % System.Math.Max(1, Alive().Length) + 1) + " head");
+			Sim.Exec("wait 2");
+		}
+		Assert.Equal(GameStringR.fWin, OverUI.overUIScript.result.text);
+	}
+
+	[Fact]
 	public void AHeadHitTakesTwiceTheBodyDamage()
 	{
 		// The pistol, gun 4 (attack 20); level 1 gangsters take full damage.
@@ -102,7 +115,7 @@ public class CombatTests
 		Sim.Exec("wait 0.2");
 		GameObject g = Alive().First(x => State(x) == GangsterStateS.Fighting);
 		// The level's hide point Hide1, behind its cover.
-		g.transform.position = new Vector3(0, 0, 6);
+		g.transform.position = new Vector3(-9, 0, 0);
 		Assert.Equal(GangsterStateS.FindingPlayer, Next(g));
 		Assert.Equal(GangsterStateS.Fighting, Next(g));
 	}
