@@ -65,9 +65,10 @@ public static class MapScene
 			hide.transform.position = new Vector3(x - 9, 0, 0);
 			for (int i = 0; i < 3; i++)
 			{
-				Wire.Child(hide, "Hide" + i).transform.position = new Vector3(x - 12 + 3 * i, 0, 0);
+				Vector3 at = new Vector3(x - 12 + 3 * i, 0, 0);
+				Wire.Child(hide, "Hide" + i).transform.position = at;
 				BoxCollider cover = Wire.Child(pos, "Cover" + i).AddComponent<BoxCollider>();
-				cover.transform.position = new Vector3(x - 12 + 3 * i, 1, -2.5f);
+				cover.transform.position = at + new Vector3(0, 1, -2.5f);
 				cover.size = new Vector3(3, 2, 1);
 			}
 		}
