@@ -36,10 +36,10 @@ public static class MapScene
 	/// point group Pos k is 30 m ahead of PlayerPos k, all its points in one row (z = 0): the hide
 	/// points 3 m apart at the row's left end, each with a 3 m wall (Cover i) 2.5 m in front of it,
 	/// the walls side by side between them and the spawns; the free points to their right. A gangster
-	/// walks along the row, so neither it nor its gun's ShootPos (0.85 m from it) ever stands in a
-	/// wall. The gun is on the gangster's right (the spawns' left), so one leaving cover past the
-	/// walls' right end shows its body before its gun sees the player. The traffic crossing is far off
-	/// the line of fire.
+	/// walks along the row, so neither it nor its gun's ShootPos (0.3 m to its right, beside its body,
+	/// not ahead of it) ever stands in a wall. The gun is on the gangster's right (the spawns' left),
+	/// so one leaving cover past the walls' right end shows its body before its gun sees the player.
+	/// The traffic crossing is far off the line of fire.
 	/// </summary>
 	public static void Build(int n)
 	{
@@ -176,10 +176,10 @@ public static class MapScene
 		fire.AddComponent<ParticleSystem>();
 		GameObject ak = Child(g, "AK47");
 		GameObject akPos = Child(ak, "ShootPos");
-		akPos.transform.localPosition = new Vector3(0.3f, 1.4f, 0.8f);
+		akPos.transform.localPosition = new Vector3(0.3f, 1.4f, 0);
 		GameObject shotGun = Child(g, "ShotGun");
 		GameObject sgPos = Child(shotGun, "ShootPos");
-		sgPos.transform.localPosition = new Vector3(0.3f, 1.4f, 0.8f);
+		sgPos.transform.localPosition = new Vector3(0.3f, 1.4f, 0);
 		GameObject body = Child(g, "Body");
 		body.AddComponent<Renderer>();
 		Wire.Set(ai, "fireEffect", fire);

@@ -57,11 +57,11 @@ public class CombatTests
 	public void ShootingTheGangstersInTurnUnderFireWinsTheRound()
 	{
 		// No gangster can fire at the player from a spot where the player's shot can't reach it.
-		RoundTests.StartMap(GameMode.SniperMode);
+		Pistol();
 		for (int k = 0; GameR.gameState == GameState.GAMEPLAY && k < 60; k++)
 		{
 			Sim.Exec("hit " + (k % System.Math.Max(1, Alive().Length) + 1) + " head");
-			Sim.Exec("wait 2");
+			Sim.Exec("wait 2.5");
 		}
 		Assert.Equal(GameStringR.fWin, OverUI.overUIScript.result.text);
 	}
