@@ -483,8 +483,10 @@ public class GangsterNew : MonoBehaviour
 				{
 					if(bTop)
 					{
-						// Rooftop gangsters do not search; they return to ReadyFight.
+						// Rooftop gangsters do not search; they return to ReadyFight and give back
+						// their fighting slot.
 						gState = GangsterStateS.ReadyFight;
+						hasFightingGCount -= 1;
 					}
 					else
 					{
@@ -496,6 +498,7 @@ public class GangsterNew : MonoBehaviour
 					if(bTop)
 					{
 						gState = GangsterStateS.ReadyFight;
+						hasFightingGCount -= 1;
 					}
 					else
 					{
@@ -909,7 +912,7 @@ public class GangsterNew : MonoBehaviour
 				man.SetDestination(moveTarget.position);
 			}
 					
-			if(gFighting == FIGHTING.Walk_ShootFront_AK47)
+			if(gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_AK47)
 			{
 				man.speed = 1.8f;
 			}
@@ -946,7 +949,7 @@ public class GangsterNew : MonoBehaviour
 				man.SetDestination(moveTarget.position);
 			}
 					
-			if(gFighting == FIGHTING.Walk_ShootFront_ShotGun)
+			if(gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_ShotGun)
 			{
 				man.speed = 1.8f;
 			}
@@ -1063,6 +1066,11 @@ public class GangsterNew : MonoBehaviour
 			
 			if(gState != GangsterStateS.Fighting && UnityEngine.Random.value > 0.5f)
 			{
+				// Reload and FindingPlayer already hold a fighting slot; any other state takes one.
+				if(gState != GangsterStateS.Reload && gState != GangsterStateS.FindingPlayer)
+				{
+					hasFightingGCount += 1;
+				}
 				gState = GangsterStateS.Fighting;
 			}
 			
@@ -1153,8 +1161,8 @@ public class GangsterNew : MonoBehaviour
 			}
 			
 			// The slot counters are freed here, before gState becomes Die, because the check needs
-			// the old state.
-			if(gState == GangsterStateS.Fighting || gState == GangsterStateS.Reload)
+			// the old state. A searching gangster still holds its fighting slot.
+			if(gState == GangsterStateS.Fighting || gState == GangsterStateS.Reload || gState == GangsterStateS.FindingPlayer)
 			{
 				hasFightingGCount -= 1;
 			}

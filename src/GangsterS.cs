@@ -88,8 +88,9 @@ public class GangsterS : MonoBehaviour
 
 
     /// <summary>
-    /// Number of enemies now holding a fighting slot. It goes up in DoAI and down in Killed; Reload
-    /// still counts as holding a slot.
+    /// Number of enemies now holding a fighting slot. It goes up in DoAI and ApplyDamage and down
+    /// in Killed or when a bTop enemy gives up searching; Reload and FindingPlayer still count as
+    /// holding a slot.
     /// </summary>
     private static int hasFightingGCount = 0;
 
@@ -175,8 +176,7 @@ public class GangsterS : MonoBehaviour
         if (gunType == GunType.AK47)
         {
             shotGunObj.SetActiveRecursively(false);
-            // The clip size depends on the gun here. ReloadComplete always refills to 20, so a
-            // shotgun has 12 shots before its first reload and 20 after it.
+            // The clip size depends on the gun, here and in ReloadComplete.
             bulletsPerClip = 20;
             shootPos = ak47ShootPos;
             meshFlash = akMeshFlash;
@@ -573,6 +573,7 @@ public class GangsterS : MonoBehaviour
                         if (bTop)
                         {
                             gState = GangsterStateS.ReadyFight;
+                            hasFightingGCount--;
                         }
                         else
                         {
@@ -584,6 +585,7 @@ public class GangsterS : MonoBehaviour
                         if (bTop)
                         {
                             gState = GangsterStateS.ReadyFight;
+                            hasFightingGCount--;
                         }
                         else
                         {
@@ -785,7 +787,7 @@ public class GangsterS : MonoBehaviour
     {
         if (gState != GangsterStateS.Die)
         {
-            bulletsPerClip = 20;
+            bulletsPerClip = gunType == GunType.AK47 ? 20 : 12;
             gState = GangsterStateS.Fighting;
         }
 
@@ -974,7 +976,7 @@ public class GangsterS : MonoBehaviour
                     man.Resume();
                     man.SetDestination(moveTarget.position);
                 }
-                if (gFighting == FIGHTING.Walk_ShootFront_AK47)
+                if (gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_AK47)
                 {
                     man.speed = 1.8f;
                 }
@@ -1006,7 +1008,7 @@ public class GangsterS : MonoBehaviour
                     man.Resume();
                     man.SetDestination(moveTarget.position);
                 }
-                if (gFighting == FIGHTING.Walk_ShootFront_ShotGun)
+                if (gFindingPlayer == FINDINGPLAYER.Hide_Stand_Walk_ShotGun)
                 {
                     man.speed = 1.8f;
                 }
@@ -1130,6 +1132,12 @@ public class GangsterS : MonoBehaviour
             {
                 if (UnityEngine.Random.value > 0.5f)
                 {
+                    // Reload and FindingPlayer already hold a fighting slot; any other state takes
+                    // one.
+                    if (gState != GangsterStateS.Reload && gState != GangsterStateS.FindingPlayer)
+                    {
+                        hasFightingGCount++;
+                    }
                     gState = GangsterStateS.Fighting;
                 }
             }
@@ -1217,10 +1225,11 @@ public class GangsterS : MonoBehaviour
             man = null;
         }
 
-        // This gives back the fighting slot taken in DoAI. Reload counts as still holding the
-        // slot, since ShootGun moves Fighting to Reload without releasing it. It must run before
-        // gState becomes Die, because the test reads the state from before death.
-        if (gState == GangsterStateS.Fighting || gState == GangsterStateS.Reload)
+        // This gives back the fighting slot taken in DoAI or by a hit. Reload and FindingPlayer
+        // count as still holding the slot, since ShootGun moves Fighting to Reload and FindPlayer
+        // moves it to FindingPlayer without releasing it. It must run before gState becomes Die,
+        // because the test reads the state from before death.
+        if (gState == GangsterStateS.Fighting || gState == GangsterStateS.Reload || gState == GangsterStateS.FindingPlayer)
         {
             hasFightingGCount--;
         }

@@ -233,11 +233,11 @@ public class Menu : MonoBehaviour
 
         yield return new WaitForSeconds(0.05f);
 
-        StartCoroutine(Move(freeCoinsObj.gameObject, new Vector3(-347.6f, -113.8f, 0)));
+        StartCoroutine(Move(freeCoinsObj.gameObject, new Vector3(500, -113.8f, 0)));
 
         yield return new WaitForSeconds(0.05f);
 
-        StartCoroutine(Move(moreObj.gameObject, new Vector3(-340.4f, -161.5f, 0)));
+        StartCoroutine(Move(moreObj.gameObject, new Vector3(500, -161.5f, 0)));
 
         yield return new WaitForSeconds(0.05f);
 

@@ -154,8 +154,6 @@ public class ModeManagerR
 		sniperModeActive=PreviewLabs.PlayerPrefs.GetBool(ModeActive+GameMode.SniperMode,false);
 		
 		zombieModeLevel=PreviewLabs.PlayerPrefs.GetInt(ZombieModeLevel,1);
-		// The saved level just loaded is replaced by a fixed 4.
-		zombieModeLevel=4;
 	}
 	
 	public int getBombBreakModeLevel(int mapindex)

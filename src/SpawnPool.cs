@@ -32,6 +32,7 @@ public class SpawnPool : MonoBehaviour
         {
             Debug.LogError("Init Car Move Path Fail !");
             Destroy(gameObject);
+            enabled = false;
         }
     }
 

@@ -90,6 +90,7 @@ public class Store : MonoBehaviour
                 case GameState.MAP:
                 case GameState.WEAPON:
                 case GameState.SHOP:
+                case GameState.DEFENSE:
                 case GameState.SET:
                     BtnClick.btnname = "Back";
                     StoreBtnResponse();

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Xml;
+using System.Globalization;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 /// <summary>
@@ -20,8 +21,8 @@ public class WeaponManagerR
     public static int[] wpHandgunIndex = new int[] { 9,10 };
     public static int[] wpShotgunIndex = new int[] { 17, 18 };
     /// <summary>
-    /// These indices can exceed the weapon count; the EquipKnifeWp loop would throw on them through
-    /// the direct list access.
+    /// These indices can exceed the weapon count; EquipKnifeWp looks them up through GetWeapon,
+    /// which gives null for them.
     /// </summary>
     public static int[] wpKnifeIndex = new int[] { 55, 45 };
 
@@ -156,8 +157,8 @@ public class WeaponManagerR
         }
         for (int i = 0; i < wpKnifeIndex.Length; i++)
         {
-            WeaponR us = (WeaponR)weapons[wpKnifeIndex[i]];
-            if (us.active)
+            WeaponR us = GetWeapon(wpKnifeIndex[i]);
+            if (us != null && us.active)
             {
                 PlayerRManager.player.setCurSelectedSubGun(wpKnifeIndex[i]);
                 break;
@@ -253,9 +254,9 @@ public class WeaponManagerR
                     wpsd.setSpriteName(node1.InnerText);
                 }  else if ("initAttackPower".Equals(node1.Name))
                 {
-                    // float.Parse and int.Parse use the current culture and throw on malformed
-                    // text, stopping the whole load.
-                    wpsd.setInitAttackPower(float.Parse(node1.InnerText));
+                    // Numbers are read with the invariant culture (a dot for decimals); malformed
+                    // text throws, stopping the whole load.
+                    wpsd.setInitAttackPower(float.Parse(node1.InnerText, CultureInfo.InvariantCulture));
                 }
                 else if ("bulletsPerClip".Equals(node1.Name))
                 {
@@ -282,14 +283,14 @@ public class WeaponManagerR
                 }
                 else if ("FRATES".Equals(node1.Name))
                 {
-                    wpsd.setFRATES(float.Parse(node1.InnerText));
+                    wpsd.setFRATES(float.Parse(node1.InnerText, CultureInfo.InvariantCulture));
                 }
                 else if ("RELOAD".Equals(node1.Name))
                 {
-                    wpsd.setRELOAD(float.Parse(node1.InnerText));
+                    wpsd.setRELOAD(float.Parse(node1.InnerText, CultureInfo.InvariantCulture));
                 }
                 else if ("payPrice".Equals(node1.Name)){
-                    wpsd.payPrice = float.Parse(node1.InnerText);
+                    wpsd.payPrice = float.Parse(node1.InnerText, CultureInfo.InvariantCulture);
                 }
             }
 
@@ -602,5 +603,6 @@ public class WeaponR {
         active = PlayerPrefs.GetBool(WeaponActive + this.spriteName,false);
         clips = PlayerPrefs.GetInt(WeaponClips + this.spriteName, 0);
         LV = PlayerPrefs.GetInt(WeaponLV + this.spriteName, 0);
+        watchedAds = PlayerPrefs.GetInt(WeaponWatchedAds + this.spriteName, 0);
     }
 }

@@ -110,14 +110,60 @@ public class CombatTests
 	[Fact]
 	public void BehindCoverTheFighterLosesThePlayerAndFightsAgainOnceInSight()
 	{
-		RoundTests.StartMap(GameMode.SniperMode);
-		GangsterS.crossFireState = CrossFireState.CrossFire;
-		Sim.Exec("wait 0.2");
-		GameObject g = Alive().First(x => State(x) == GangsterStateS.Fighting);
+		GameObject g = FightStarted(1);
 		// The level's hide point Hide1, behind its cover.
 		g.transform.position = new Vector3(-9, 0, 0);
 		Assert.Equal(GangsterStateS.FindingPlayer, Next(g));
 		Assert.Equal(GangsterStateS.Fighting, Next(g));
+	}
+
+	/// <summary>A round at the level (1: GangsterS, 2: GangsterNew) whose firefight has begun; its fighter.</summary>
+	static GameObject FightStarted(int level)
+	{
+		RoundTests.StartMap(GameMode.SniperMode, 1, level);
+		GangsterS.crossFireState = CrossFireState.CrossFire;
+		GangsterNew.crossFireState = CrossFireState.CrossFire;
+		Sim.Exec("wait 0.2");
+		return Alive().First(x => State(x) == GangsterStateS.Fighting);
+	}
+
+	static bool HoldsASlot(GameObject g)
+	{
+		GangsterStateS s = State(g);
+		return s == GangsterStateS.Fighting || s == GangsterStateS.Reload || s == GangsterStateS.FindingPlayer;
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void AFighterKilledWhileSearchingFreesItsSlot(int level)
+	{
+		GameObject f = FightStarted(level);
+		f.transform.position = new Vector3(-9, 0, 0);
+		Assert.Equal(GangsterStateS.FindingPlayer, Next(f));
+		// Killed itself, as a hit that leaves the state as it is.
+		f.SendMessage("Killed", true);
+		Assert.Equal("GangstersDeath", f.tag);
+		Sim.Exec("wait 15");
+		Assert.Single(Alive(), HoldsASlot);
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void AGangsterAHitMakesFightTakesASlotOfItsOwn(int level)
+	{
+		GameObject f = FightStarted(level);
+		GameObject h = Alive().First(g => g != f);
+		Wire.Set(Ai(h), "gBlood", 1000f);
+		for (int i = 0; i < 20 && State(h) != GangsterStateS.Fighting; i++) h.SendMessage("ApplyDamage", false);
+		Assert.Equal(GangsterStateS.Fighting, State(h));
+		Wire.Set(Ai(h), "gBlood", 1f);
+		h.SendMessage("Killed", false);
+		Assert.Equal("GangstersDeath", h.tag);
+		// Its death frees its own slot, not the first fighter's: the third gangster keeps waiting.
+		Sim.Exec("wait 15");
+		Assert.Single(Alive(), HoldsASlot);
 	}
 
 	[Theory]

@@ -84,6 +84,10 @@ public class MenuTests
 		Assert.Equal(3, PlayerRManager.player.curSelectedMainGun);
 		Assert.Equal(7, PlayerRManager.player.curSelectedSubGun);
 		Assert.Equal(7, PlayerRManager.player.curSelectedGun);
+
+		// No weapon is a knife: the knife equip leaves the sub gun.
+		GameR.weaponManager.EquipKnifeWp();
+		Assert.Equal(7, PlayerRManager.player.curSelectedSubGun);
 	}
 
 	[Fact]
