@@ -132,8 +132,8 @@ public class PlayUI    : MonoBehaviour {
         }
         SSColor3(medicalSS, GameR.propManager.getMedical().getCount());
         SSColor2(eggSS, GameR.propManager.getDecoy().getCount());
-        // Gun 8 is checked here to tell whether the grenade count or the clip count should blink.
-        if (PlayerRManager.player.curSelectedGun == 8)
+        // Holding the grenade makes the grenade count blink instead of the clip count.
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.G_POWER)
         {
             SSColor(gSS, GameR.propManager.getCurSelectedGrenades().getCount());
         }
@@ -264,7 +264,7 @@ public class PlayUI    : MonoBehaviour {
 			sniperShot.SetActive(false);
 		}
 
-        if (GameR.weaponManager.getCurSelectedGun() == 8)
+        if (GameR.weaponManager.getCurSelectedGun() == (int)GUNS.G_POWER)
         {
             gunClip.text =  string.Empty+wpr.bullets+"/"+wpr.clips; 
         }
@@ -280,7 +280,7 @@ public class PlayUI    : MonoBehaviour {
 
 		// Health runs from 0 to 100 and fills the slider from 0 to 1.
 		bloodSlider.sliderValue = (float)(PlayerRManager.player.blood) / 100;
-        WeaponR g = GameR.weaponManager.GetWeapon(8);
+        WeaponR g = GameR.weaponManager.GetWeapon((int)GUNS.G_POWER);
         // The grenade total is full clips times clip size plus the loose rounds; for example 2
         // clips of 1 plus 1 gives 3.
         gCount.text = "X" + ((g.clips) * g.bulletsPerClip + g.bullets);
@@ -824,8 +824,8 @@ public class PlayUI    : MonoBehaviour {
 	
 		int wpIndex = WpRecommend.wpRecommendScript.ShowRandowGun();
 		
-		// -1 means no weapon to recommend, and the button is then hidden.
-		if(wpIndex!=-1){
+		// GUNS.NULL means no weapon to recommend, and the button is then hidden.
+		if(wpIndex!=(int)GUNS.NULL){
 				// Hides the sprite of the previous recommendation before the new one is chosen.
 				ShowRecoWpSprite(false);
 				recoGun = (GUNS)wpIndex;

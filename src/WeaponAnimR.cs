@@ -35,9 +35,9 @@ public class WeaponAnimR : MonoBehaviour {
     }
 
     public void reload() {
-        // Gun 8 has no reload clip; clearing bShoot lets Update report ready on the next idle
+        // The grenade has no reload clip; clearing bShoot lets Update report ready on the next idle
         // frame.
-        if (PlayerRManager.player.curSelectedGun == 8)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.G_POWER)
         {
             bShoot = false;
             return;
@@ -60,7 +60,7 @@ public class WeaponAnimR : MonoBehaviour {
     }
   
     public void draw() {
-        if (PlayerRManager.player.curSelectedGun == 8)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.G_POWER)
         {
             DeployBomb();
             return;
@@ -73,7 +73,7 @@ public class WeaponAnimR : MonoBehaviour {
         this.GetComponent<Animation>().Play("draw");
     }
     public void shoot1() {
-        if (PlayerRManager.player.curSelectedGun == 8)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.G_POWER)
         {
             PullinBomb();
             return;

@@ -12,7 +12,7 @@ public class WpRecommend : MonoBehaviour
 	public UILabel wpName;
 	public UILabel wpPrice;
 	public UISprite wpSprite;
-	int curGun=-1;
+	int curGun=(int)GUNS.NULL;
 	
 	void Awake()
 	{
@@ -27,7 +27,7 @@ public class WpRecommend : MonoBehaviour
 		if(bShow)
 		{
 			curGun=(gun==GUNS.NULL)?ShowRandowGun():(int)gun;
-			if(curGun==-1)
+			if(curGun==(int)GUNS.NULL)
 			{
 				Debug.Log("No weapon to recommend");
 				return;
@@ -49,7 +49,7 @@ public class WpRecommend : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Index of a random weapon not yet owned (the grenade excluded), or -1 when all are owned.
+	/// Index of a random weapon not yet owned (the grenade excluded), or GUNS.NULL when all are owned.
 	/// </summary>
 	public int ShowRandowGun()
 	{
@@ -63,7 +63,7 @@ public class WpRecommend : MonoBehaviour
 		}
 		if(locked.Count==0)
 		{
-			return -1;
+			return (int)GUNS.NULL;
 		}
 		return locked[Random.Range(0,locked.Count)];
 	}
@@ -71,7 +71,7 @@ public class WpRecommend : MonoBehaviour
 	public void WpRecommendBtnResponse()
 	{
 		string btn=BtnClick.btnname;
-		if(btn=="Buy"&&curGun!=-1)
+		if(btn=="Buy"&&curGun!=(int)GUNS.NULL)
 		{
 			WeaponR wp=GameR.weaponManager.GetWeapon(curGun);
 			if(Shop.Buy(1,wp.price)>0)
