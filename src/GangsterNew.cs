@@ -215,7 +215,7 @@ public class GangsterNew : MonoBehaviour
 		}
 		
 		//初始化敌人 
-		if((int)gState == (int)GangsterStateS.init && (int)crossFireState == (int)CrossFireState.Init)
+		if(gState == GangsterStateS.init && crossFireState == CrossFireState.Init)
 		{
 			gState = GangsterStateS.Idle;
 		}
@@ -239,7 +239,7 @@ public class GangsterNew : MonoBehaviour
 		switch(gState)
 		{
 		case GangsterStateS.Idle:
-			if((int)gIdle == (int)IDLE.None)
+			if(gIdle == IDLE.None)
 			{
 				if(gunType == GunType.AK47)
 				{
@@ -297,7 +297,7 @@ public class GangsterNew : MonoBehaviour
 			PlayIdle();
 			break;
 		case GangsterStateS.ReadyFight:
-			if((int)gReadyFight == (int)READYFIGHT.None)
+			if(gReadyFight == READYFIGHT.None)
 			{
 				if(gunType == GunType.AK47)
 				{
@@ -312,7 +312,7 @@ public class GangsterNew : MonoBehaviour
 			PlayReadyFight();
 			break;
 		case GangsterStateS.Hide:
-			if((int)gHide == (int)HIDE.None)
+			if(gHide == HIDE.None)
 			{
 				if(gunType == GunType.AK47)
 				{
@@ -342,7 +342,7 @@ public class GangsterNew : MonoBehaviour
 			PlayHide();
 			break;
 		case GangsterStateS.Fighting:
-			if((int)gFighting == (int)FIGHTING.None)
+			if(gFighting == FIGHTING.None)
 			{
 				if(bLookDownMap)
 				{
@@ -468,7 +468,7 @@ public class GangsterNew : MonoBehaviour
 			PlayReload();
 			break;
 		case GangsterStateS.Die:
-			if((int)gDie == (int)DIE.None)
+			if(gDie == DIE.None)
 			{
 				// Range 1..6; the animation and the PlayerdDie message are sent only once, because
 				// gDie is no longer None afterwards.
@@ -477,7 +477,7 @@ public class GangsterNew : MonoBehaviour
 			}
 			break;
 		case GangsterStateS.FindingPlayer:
-			if((int)gFindingPlayer == (int)FINDINGPLAYER.None)
+			if(gFindingPlayer == FINDINGPLAYER.None)
 			{
 				if(gunType == GunType.AK47)
 				{

@@ -530,7 +530,7 @@ public class PlayUI    : MonoBehaviour {
                     // whatever the pitch.
                     cef.z = 0;
                     cef.x = 0;
-                    GameObject go = (GameObject)Instantiate(GameR.propManager.getDecoy().pref, player.position, Quaternion.Euler(cef.x, cef.y, cef.z));
+                    GameObject go = Instantiate(GameR.propManager.getDecoy().pref, player.position, Quaternion.Euler(cef.x, cef.y, cef.z));
                     go.GetComponent<Rigidbody>().AddForce(go.transform.forward * 2500);
                     decoy.setCount(decoy.getCount() - 1, false);
                     Egg.liveTime = 10;
@@ -650,8 +650,8 @@ public class PlayUI    : MonoBehaviour {
         cameraFovS.gameObject.SetActive(true);
         bSight = true;
         slight.SetActive(true);
-        PlayerWeapons pw2 = (PlayerWeapons)Camera.main.transform.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>();
-        WeaponBehavior currentWeapon = (WeaponBehavior)pw2.weaponOrder[GameR.weaponManager.getCurSelectedGun() + 1].GetComponent<WeaponBehavior>();
+        PlayerWeapons pw2 = Camera.main.transform.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>();
+        WeaponBehavior currentWeapon = pw2.weaponOrder[GameR.weaponManager.getCurSelectedGun() + 1].GetComponent<WeaponBehavior>();
         currentWeapon.weaponMesh.SetActive(false);
         // Same mapping as the sniper shot, so the zoom level is kept when the scope is opened
         // again.

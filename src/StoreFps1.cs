@@ -174,7 +174,7 @@ public class StoreFps1 : MonoBehaviour {
 					LevelInfoFps1.levelInfoFps1.ShowLevelInfo(true);
 				}
 				else{
-					base.StartCoroutine(loadScene());
+					StartCoroutine(loadScene());
 					ShowProgressUI();
 				}
 			}
