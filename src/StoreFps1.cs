@@ -192,43 +192,43 @@ public class StoreFps1 : MonoBehaviour {
 			// Mission N checks map index N-1, because map indices start at 0 while SetCurMapIndex
 			// starts at 1. A locked map is bought and unlocked before it is selected, and a failed
 			// purchase leaves the current map unchanged.
-			MapR map302 = GameR.mapManager.GetMapByIndex(2);
-			if( map302.active ){
+			MapR map3 = GameR.mapManager.GetMapByIndex(2);
+			if( map3.active ){
 				GameR.mapManager.SetCurMapIndex(3);
 				ShowLevel(false);
 			}
 			else{
-				if(Shop.Buy(1, map302.price) > 0) {
+				if(Shop.Buy(1, map3.price) > 0) {
 					GameR.mapManager.SetCurMapIndex(3);
-					map302.setActive(true);
+					map3.setActive(true);
 					ShowLevel(false);
 				}
 			}
 			break;
 		case "mission04":
-			MapR map303 = GameR.mapManager.GetMapByIndex(3);
-			if( map303.active ){
+			MapR map4 = GameR.mapManager.GetMapByIndex(3);
+			if( map4.active ){
 				GameR.mapManager.SetCurMapIndex(4);
 				ShowLevel(false);
 			}
 			else{
-				if(Shop.Buy(1, map303.price) > 0) {
+				if(Shop.Buy(1, map4.price) > 0) {
 					GameR.mapManager.SetCurMapIndex(4);
-					map303.setActive(true);
+					map4.setActive(true);
 					ShowLevel(false);
 				}
 			}
 			break;
 		case "mission05":
-			MapR map304 = GameR.mapManager.GetMapByIndex(4);
-			if( map304.active ){
+			MapR map5 = GameR.mapManager.GetMapByIndex(4);
+			if( map5.active ){
 				GameR.mapManager.SetCurMapIndex(5);
 				ShowLevel(false);
 			}
 			else{
-				if(Shop.Buy(1, map304.price) > 0) {
+				if(Shop.Buy(1, map5.price) > 0) {
 					GameR.mapManager.SetCurMapIndex(5);
-					map304.setActive(true);
+					map5.setActive(true);
 					ShowLevel(false);
 				}
 			}
@@ -699,9 +699,8 @@ public class StoreFps1 : MonoBehaviour {
 		mapFps1.SetActive(false);
 		rankFps1.SetActive(false);
 
-		// The slider maps to the value through value = slider*... inverse: value = (slider+0.1)*2,
-		// so slider 0..1 covers 0.2..2.2. For example, a stored value of 1.0 puts the slider at
-		// 0.4.
+		// The slider is the inverse of value = (slider+0.1)*2, so slider 0..1 covers 0.2..2.2.
+		// For example, a stored value of 1.0 puts the slider at 0.4.
 		sensitivity.value = GameR.sensitivityValue * 0.5f - 0.1f;
 		sensitivityValue.text="Adjust Sensitivity:"+GameR.sensitivityValue;
 		defense.text = "Defense:"+PlayerRManager.player.defense;
