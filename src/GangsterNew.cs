@@ -261,9 +261,9 @@ public class GangsterNew : MonoBehaviour
 					}
 					else
 					{
-						// Integer ranges exclude the maximum: 5..8 are the AK47 idle poses and
-						// 1..4 the shotgun ones. The enum order must match these ranges.
-						gIdle = (IDLE)UnityEngine.Random.Range(5,9);
+						// Integer ranges exclude the maximum, hence the +1: the AK47 idle poses
+						// are 5..8 and the shotgun ones 1..4.
+						gIdle = (IDLE)UnityEngine.Random.Range((int)IDLE.Walk_Free_AK47,(int)IDLE.Walk_Free2+1);
 					}
 				}
 				else
@@ -288,7 +288,7 @@ public class GangsterNew : MonoBehaviour
 					}
 					else
 					{
-						gIdle = (IDLE)UnityEngine.Random.Range(1,5);
+						gIdle = (IDLE)UnityEngine.Random.Range((int)IDLE.Walk_Free,(int)IDLE.RUN_ShotGun+1);
 					}
 				}
 			}
@@ -301,11 +301,11 @@ public class GangsterNew : MonoBehaviour
 			{
 				if(gunType == GunType.AK47)
 				{
-					gReadyFight = (READYFIGHT)UnityEngine.Random.Range(1,4);
+					gReadyFight = (READYFIGHT)UnityEngine.Random.Range((int)READYFIGHT.Idle_Crouch_AK47,(int)READYFIGHT.Hide_Stand_Idle_AK47+1);
 				}
 				else
 				{
-					gReadyFight = (READYFIGHT)UnityEngine.Random.Range(4,7);
+					gReadyFight = (READYFIGHT)UnityEngine.Random.Range((int)READYFIGHT.Idle_Crouch_ShotGun,(int)READYFIGHT.Hide_Stand_Idle_ShotGun+1);
 				}
 			}
 			
@@ -323,7 +323,7 @@ public class GangsterNew : MonoBehaviour
 					}
 					else
 					{
-						gHide = (HIDE)UnityEngine.Random.Range(1,3);
+						gHide = (HIDE)UnityEngine.Random.Range((int)HIDE.Hide_Stand_Walk_ShotGun,(int)HIDE.Hide_Stand_Walk_AK47+1);
 					}
 				}
 				else
@@ -334,7 +334,7 @@ public class GangsterNew : MonoBehaviour
 					}
 					else
 					{
-						gHide = (HIDE)UnityEngine.Random.Range(3,5);
+						gHide = (HIDE)UnityEngine.Random.Range((int)HIDE.RUN_AK47,(int)HIDE.RUN_ShotGun+1);
 					}
 				}
 			}
@@ -350,7 +350,7 @@ public class GangsterNew : MonoBehaviour
 					{
 						if(bTop)
 						{
-							gFighting = (FIGHTING)UnityEngine.Random.Range(6,8);
+							gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_AK47,(int)FIGHTING.Crouch_ShootFront_AK47+1);
 						}
 						else
 						{
@@ -358,11 +358,11 @@ public class GangsterNew : MonoBehaviour
 							// bShootPlayer is false.
 							if(UnityEngine.Random.value < moveFight || !bShootPlayer)
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(13,16);								
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Walk_ShootUp_Ak47,(int)FIGHTING.RUN_AK472+1);								
 							}
 							else
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(16,18);
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootUp_AK47,(int)FIGHTING.Crouch_ShootUp_Ak47+1);
 							}
 						}
 					}
@@ -370,17 +370,17 @@ public class GangsterNew : MonoBehaviour
 					{
 						if(bTop)
 						{
-							gFighting = (FIGHTING)UnityEngine.Random.Range(11,13);
+							gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_ShotGun,(int)FIGHTING.Crouch_ShootFront_ShotGun+1);
 						}
 						else
 						{
 							if(UnityEngine.Random.value < moveFight || !bShootPlayer)
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(18,21);								
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Walk_ShootUp_ShotGun,(int)FIGHTING.RUN_ShotGun2+1);								
 							}
 							else
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(21,23);
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_StootUp_ShotGun,(int)FIGHTING.Crouch_ShootUp_ShotGun+1);
 							}
 						}
 					}
@@ -391,17 +391,17 @@ public class GangsterNew : MonoBehaviour
 					{
 						if(bTop)
 						{
-							gFighting = (FIGHTING)UnityEngine.Random.Range(6,8);
+							gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_AK47,(int)FIGHTING.Crouch_ShootFront_AK47+1);
 						}
 						else
 						{
 							if(UnityEngine.Random.value < moveFight || !bShootPlayer)
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(3,6);								
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Walk_ShootFront_AK47,(int)FIGHTING.RUN_AK47+1);								
 							}
 							else
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(6,8);
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_AK47,(int)FIGHTING.Crouch_ShootFront_AK47+1);
 							}
 						}
 					}
@@ -409,17 +409,17 @@ public class GangsterNew : MonoBehaviour
 					{
 						if(bTop)
 						{
-							gFighting = (FIGHTING)UnityEngine.Random.Range(11,13);
+							gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_ShotGun,(int)FIGHTING.Crouch_ShootFront_ShotGun+1);
 						}
 						else
 						{
 							if(UnityEngine.Random.value < moveFight || !bShootPlayer)
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(8,11);		
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Walk_ShootFront_ShotGun,(int)FIGHTING.RUN_ShotGun+1);		
 							}
 							else
 							{
-								gFighting = (FIGHTING)UnityEngine.Random.Range(11,13);
+								gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_ShotGun,(int)FIGHTING.Crouch_ShootFront_ShotGun+1);
 							}
 						}
 					}
@@ -472,7 +472,7 @@ public class GangsterNew : MonoBehaviour
 			{
 				// Range 1..6; the animation and the PlayerdDie message are sent only once, because
 				// gDie is no longer None afterwards.
-				gDie = (DIE)UnityEngine.Random.Range(1,7);
+				gDie = (DIE)UnityEngine.Random.Range((int)DIE.Die_Crouch_AK47,(int)DIE.Die_RightDown+1);
 				PlayDie2();
 			}
 			break;
@@ -490,7 +490,7 @@ public class GangsterNew : MonoBehaviour
 					}
 					else
 					{
-						gFindingPlayer = (FINDINGPLAYER)UnityEngine.Random.Range(1,3);
+						gFindingPlayer = (FINDINGPLAYER)UnityEngine.Random.Range((int)FINDINGPLAYER.Hide_Stand_Walk_ShotGun,(int)FINDINGPLAYER.Hide_Stand_Walk_AK47+1);
 					}
 				}
 				else
@@ -502,7 +502,7 @@ public class GangsterNew : MonoBehaviour
 					}
 					else
 					{
-						gFindingPlayer = (FINDINGPLAYER)UnityEngine.Random.Range(3,5);
+						gFindingPlayer = (FINDINGPLAYER)UnityEngine.Random.Range((int)FINDINGPLAYER.RUN_AK47,(int)FINDINGPLAYER.RUN_ShotGun+1);
 					}
 				}
 					
@@ -543,7 +543,7 @@ public class GangsterNew : MonoBehaviour
 			{
 				// After arriving, the gangster waits 2 to 5.1 s in a standing pose before a new
 				// target is chosen.
-				gIdle = (IDLE)UnityEngine.Random.Range(2,4);
+				gIdle = (IDLE)UnityEngine.Random.Range((int)IDLE.Idle_Stand1,(int)IDLE.Idle_Stand2_ShotGun+1);
 				moveTarget = null;
 				starTime = Time.time;
 				TIMELONG = UnityEngine.Random.Range(2f,5.1f);
@@ -747,7 +747,7 @@ public class GangsterNew : MonoBehaviour
 				
 			if(Distance2Pos(this.transform.position,man.destination) < 1)
 			{
-				gFighting = (FIGHTING)UnityEngine.Random.Range(6,8);
+				gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_AK47,(int)FIGHTING.Crouch_ShootFront_AK47+1);
 				
 				moveTarget = null;
 				starTime = Time.time;
@@ -775,7 +775,7 @@ public class GangsterNew : MonoBehaviour
 				
 			if(Distance2Pos(this.transform.position,man.destination) < 1)
 			{
-				gFighting = (FIGHTING)UnityEngine.Random.Range(11,13);
+				gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_ShotGun,(int)FIGHTING.Crouch_ShootFront_ShotGun+1);
 				
 				moveTarget = null;
 				starTime = Time.time;
@@ -802,7 +802,7 @@ public class GangsterNew : MonoBehaviour
 				
 			if(Distance2Pos(this.transform.position,man.destination) < 1)
 			{
-				gFighting = (FIGHTING)UnityEngine.Random.Range(16,18);
+				gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootUp_AK47,(int)FIGHTING.Crouch_ShootUp_Ak47+1);
 				
 				moveTarget = null;
 				starTime = Time.time;
@@ -829,7 +829,7 @@ public class GangsterNew : MonoBehaviour
 				
 			if(Distance2Pos(this.transform.position,man.destination) < 1)
 			{
-				gFighting = (FIGHTING)UnityEngine.Random.Range(21,23);
+				gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_StootUp_ShotGun,(int)FIGHTING.Crouch_ShootUp_ShotGun+1);
 				
 				moveTarget = null;
 				starTime = Time.time;
@@ -926,7 +926,7 @@ public class GangsterNew : MonoBehaviour
 			if(FindPlayer())
 			{
 				gState = GangsterStateS.Fighting;
-				gFighting = (FIGHTING)UnityEngine.Random.Range(6,8);
+				gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_AK47,(int)FIGHTING.Crouch_ShootFront_AK47+1);
 				
 				moveTarget = null;
 				starTime = Time.time;
@@ -961,7 +961,7 @@ public class GangsterNew : MonoBehaviour
 			if(FindPlayer())
 			{
 				gState = GangsterStateS.Fighting;
-				gFighting = (FIGHTING)UnityEngine.Random.Range(11,13);
+				gFighting = (FIGHTING)UnityEngine.Random.Range((int)FIGHTING.Stand_ShootFront_ShotGun,(int)FIGHTING.Crouch_ShootFront_ShotGun+1);
 				
 				moveTarget = null;
 				starTime = Time.time;
