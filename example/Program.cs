@@ -1,5 +1,5 @@
 // The start: builds scene 0 (menu, fps1 or inventory UI), registers the map scenes, then plays the
-// engine's part one command a line from standard input (see README / DESIGN "The example").
+// engine's part one command a line from standard input (the commands are listed in README).
 using System;
 using System.Globalization;
 using System.Reflection;
